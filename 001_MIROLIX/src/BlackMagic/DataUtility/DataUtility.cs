@@ -187,7 +187,7 @@ namespace MIROLIX.BlackMagic.DataUtility
 			int index = -1;
 			if((track != null) && (track.Length > 0)) {
 				index = cmbTrack.Items.IndexOf(track);
-				if(index < 0) {
+				if(index < 0 && cmbTrack.Items.Count > 0) {
 					index = 0;
 				}
 			} else {
@@ -848,6 +848,7 @@ namespace MIROLIX.BlackMagic.DataUtility
 			this.chkRemoveVC.TabIndex = 7;
 			this.chkRemoveVC.Text = "Remove from ValueCapper database";
 			this.chkRemoveVC.UseVisualStyleBackColor = true;
+			this.chkRemoveVC.CheckedChanged += new EventHandler(this.chkRemoveDB_CheckedChanged);
 			// tabControl1
 			this.tabControl1.Controls.Add(this.tabPage1);
 			this.tabControl1.Controls.Add(this.tabPage2);
