@@ -211,12 +211,12 @@ namespace App.Printing {
 					break;
 				case TextAlignment.Colon:
 					// measure up to the delimiting character plus one character
-					measure = graphics.MeasureString(text.Substring(0, text.IndexOf(StringResources.GetString(53886)) + 1), f);
+					measure = graphics.MeasureString(text.Substring(0, text.IndexOf(StringTable.GetString(53886)) + 1), f);
 					ptWrite.X = pt.X - measure.Width;
 					break;
 				case TextAlignment.Decimal:
 					// measure up to the delimiting character plus one character
-					measure = graphics.MeasureString(text.Substring(0, text.IndexOf(StringResources.GetString(66)) + 1), f);
+					measure = graphics.MeasureString(text.Substring(0, text.IndexOf(StringTable.GetString(66)) + 1), f);
 					ptWrite.X = pt.X - measure.Width;
 					break;
 				}

@@ -6,6 +6,11 @@ namespace App.Printing
     public class RaceDataMapper
     {
         /// <summary>
+        /// The off-turf field of a race on the main dirt course.
+        /// </summary>
+        public const string DIRT = "D";
+
+        /// <summary>
         /// Course type wins when it is non-negative and the off-turf flag is not the shared flag
         /// value; otherwise the surface is derived from the flags below.
         /// </summary>

@@ -3,7 +3,6 @@ using System.Text;
 using System.Collections.Generic;
 using MIROLIX.Common;
 using MIROLIX.Common.Types;
-using MIROLIX.Common.Utilities;
 using App.Printing;
 
 namespace MIROLIX.Common.Types
@@ -751,6 +750,7 @@ namespace MIROLIX.Common.Types
 			}
 		}
 		public bool IsVoid { get { return (bool)m_values[StringTable.Get( 37709 )]; } }
+		public bool Scratched { get { return IsVoid; } }
 		internal short RaceYear { get { return (short)m_values[StringTable.Get( 35257 )]; } }
 		internal DateTime TodaysDate { get { return (DateTime)(RaceDate)m_values[StringTable.Get( 35338 )]; } }
 		internal string TrackCode { get { return (m_values[StringTable.Get( 37728 )] as string); } }

@@ -258,6 +258,14 @@ namespace MIROLIX.Common.Types
 		/// <summary>
 		/// Parents
 		/// </summary>
+		public string MixedCase2
+		{
+			get
+			{
+				return FormattedName;
+			}
+		}
+
 		public Sire SireDetails												// padre de la madre
 		{
 			get

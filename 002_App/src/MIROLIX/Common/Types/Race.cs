@@ -5,9 +5,6 @@ using System.Text;
 using App.Printing;
 
 using MIROLIX.Common.Data;
-using MIROLIX.Common.Data.RacingDataSetTableAdapters;
-
-using WF.Data;
 
 namespace MIROLIX.Common.Types
 {

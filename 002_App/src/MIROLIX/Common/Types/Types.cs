@@ -139,6 +139,12 @@ namespace MIROLIX.Common.Types
 		}
 
 		public decimal Amount{get{return _amount;}}
+		public decimal CurrencyAmount{get{return Amount;}}
+
+		public static decimal ToDecimal(Currency a)
+		{
+			return a._amount;
+		}
 		
 		public static explicit operator int(Currency a)
 		{

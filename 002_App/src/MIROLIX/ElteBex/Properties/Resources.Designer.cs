@@ -17,7 +17,7 @@ namespace MIROLIX.ElteBex.Properties
         {
             get
             {
-                if (resourceMan == null) resourceMan = new System.Resources.ResourceManager(App.Printing.StringTable.GetString(26727), typeof(Resources).Assembly);
+                if (resourceMan == null) resourceMan = new System.Resources.ResourceManager(global::App.Printing.StringTable.GetString(26727), typeof(Resources).Assembly);
                 return resourceMan;
             }
         }
@@ -29,24 +29,24 @@ namespace MIROLIX.ElteBex.Properties
             set => resourceCulture = value;
         }
 
-        internal static System.Drawing.Bitmap autoscratch => (System.Drawing.Bitmap)ResourceManager.GetObject(App.Printing.StringTable.GetString(26804), resourceCulture);
+        internal static System.Drawing.Bitmap autoscratch => (System.Drawing.Bitmap)ResourceManager.GetObject(global::App.Printing.StringTable.GetString(26804), resourceCulture);
 
-        internal static System.Drawing.Bitmap download => (System.Drawing.Bitmap)ResourceManager.GetObject(App.Printing.StringTable.GetString(26827), resourceCulture);
+        internal static System.Drawing.Bitmap download => (System.Drawing.Bitmap)ResourceManager.GetObject(global::App.Printing.StringTable.GetString(26827), resourceCulture);
 
-        internal static System.Drawing.Bitmap filearchive => (System.Drawing.Bitmap)ResourceManager.GetObject(App.Printing.StringTable.GetString(26844), resourceCulture);
+        internal static System.Drawing.Bitmap filearchive => (System.Drawing.Bitmap)ResourceManager.GetObject(global::App.Printing.StringTable.GetString(26844), resourceCulture);
 
-        internal static System.Drawing.Bitmap filearchive160x300 => (System.Drawing.Bitmap)ResourceManager.GetObject(App.Printing.StringTable.GetString(26867), resourceCulture);
+        internal static System.Drawing.Bitmap filearchive160x300 => (System.Drawing.Bitmap)ResourceManager.GetObject(global::App.Printing.StringTable.GetString(26867), resourceCulture);
 
-        internal static System.Drawing.Bitmap filearchive48x48 => (System.Drawing.Bitmap)ResourceManager.GetObject(App.Printing.StringTable.GetString(26904), resourceCulture);
+        internal static System.Drawing.Bitmap filearchive48x48 => (System.Drawing.Bitmap)ResourceManager.GetObject(global::App.Printing.StringTable.GetString(26904), resourceCulture);
 
-        internal static System.Drawing.Bitmap priteren_daily2 => (System.Drawing.Bitmap)ResourceManager.GetObject(App.Printing.StringTable.GetString(26937), resourceCulture);
+        internal static System.Drawing.Bitmap priteren_daily2 => (System.Drawing.Bitmap)ResourceManager.GetObject(global::App.Printing.StringTable.GetString(26937), resourceCulture);
 
-        internal static System.Drawing.Icon PTDocument => (System.Drawing.Icon)ResourceManager.GetObject(App.Printing.StringTable.GetString(26970), resourceCulture);
+        internal static System.Drawing.Icon PTDocument => (System.Drawing.Icon)ResourceManager.GetObject(global::App.Printing.StringTable.GetString(26970), resourceCulture);
 
-        internal static System.Drawing.Bitmap racenotes => (System.Drawing.Bitmap)ResourceManager.GetObject(App.Printing.StringTable.GetString(26991), resourceCulture);
+        internal static System.Drawing.Bitmap racenotes => (System.Drawing.Bitmap)ResourceManager.GetObject(global::App.Printing.StringTable.GetString(26991), resourceCulture);
 
-        internal static System.Drawing.Bitmap scratch => (System.Drawing.Bitmap)ResourceManager.GetObject(App.Printing.StringTable.GetString(27010), resourceCulture);
+        internal static System.Drawing.Bitmap scratch => (System.Drawing.Bitmap)ResourceManager.GetObject(global::App.Printing.StringTable.GetString(27010), resourceCulture);
 
-        internal static System.Drawing.Bitmap selections => (System.Drawing.Bitmap)ResourceManager.GetObject(App.Printing.StringTable.GetString(27025), resourceCulture);
+        internal static System.Drawing.Bitmap selections => (System.Drawing.Bitmap)ResourceManager.GetObject(global::App.Printing.StringTable.GetString(27025), resourceCulture);
     }
 }
