@@ -37,6 +37,22 @@ namespace MIROLIX.Common.Types
 		/// <summary>
 		/// Identifies this race type as a conditioned race
 		/// </summary>
+		public bool Stakes
+		{
+			get
+			{
+				return IsStakes;
+			}
+		}
+
+		public bool IsNullValue
+		{
+			get
+			{
+				return string.IsNullOrEmpty(Value);
+			}
+		}
+
 		public bool IsConditioned
 		{
 			get

@@ -31,10 +31,12 @@ namespace MIROLIX.Common.Types
 			{
 				case "D":
 				case "DIRT":
+				case "DM":
 					this.cCode       = "DM";
 					break;
 				case "T":
 				case "TURF":
+				case "TM":
 					this.cCode       = "TM";
 					this.cSurfacesStr = "Turf: Main, ";
 					break;
@@ -42,12 +44,14 @@ namespace MIROLIX.Common.Types
 				// A lowercase "t" counts as inner turf, not main turf.
 				case "t":
 				case "BIG TURF":
+				case "TI":
 					this.cCode       = "TI";
 					this.cSurfacesStr = "Turf: Inner, ";
 					break;
 				case "N":
 				case "d":
 				case "BIG DIRT":
+				case "TS":
 					this.cCode       = "TS";
 					this.cSurfacesStr = "Dirt: Inner, ";
 					break;
@@ -59,6 +63,7 @@ namespace MIROLIX.Common.Types
 				case "P":
 				case "p":
 				case "POLYTRACK":
+				case "PT":
 					this.cCode       = "PT";
 					this.cSurfacesStr = "Poly Track, ";
 					break;
