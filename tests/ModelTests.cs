@@ -73,7 +73,7 @@ namespace Tests
 			Assert.Equal("6f", race.RaceDistance.ToString());
 			Assert.Equal("TURF", race.Surface.ToString());
 			Assert.Equal("3yo", race.AgeLimits.ToString());
-			Assert.Equal(Ages.ThreeYearOlds, race.AgeLimits.Ages);
+			Assert.Equal(Ages.ThreeYearOlds, AgeRestrictions.FromLimits(race.AgeLimits));
 			Assert.True(race.IsEnabled);
 			Assert.Same(race, horse.Race);
 
@@ -90,7 +90,7 @@ namespace Tests
 			Assert.Equal(1.5m, line.EarlyBeatenLengthsAdjusted.Lengths);
 			Assert.Equal(0.75m, line.FinishBeatenLengthsAdjusted.Lengths);
 			Assert.Equal("¾", line.FinishBeatenLengths.ToString());
-			Assert.True(line.Betting.IsFavorite);
+			Assert.Equal("2.50*", line.Betting.ToString());
 			Assert.Equal("5-2", line.Betting.ToDisplayString());
 			Assert.Equal(2, MIROLIX.Common.Types.Position.ToInt32(line.FinishPosition));
 

@@ -26,11 +26,6 @@ namespace App.Printing
 			this.recoverable = recoverable;
 		}
 
-		public string Caption
-		{
-			get { return caption; }
-		}
-
 		public bool IsRecoverable
 		{
 			get { return recoverable; }

@@ -355,11 +355,6 @@ namespace MIROLIX.Common.Types
 			return new Odds(value, false);
 		}
 
-		public bool IsFavorite
-		{
-			get { return m_favorite; }
-		}
-
 		public static decimal ToDecimal(Odds odds)
 		{
 			return odds.m_value;
@@ -401,11 +396,6 @@ namespace MIROLIX.Common.Types
 			m_pounds = pounds;
 		}
 
-		public int Pounds
-		{
-			get { return m_pounds; }
-		}
-
 		public override string ToString()
 		{
 			return m_pounds > 0 ? m_pounds.ToString(CultureInfo.InvariantCulture) : string.Empty;
@@ -431,11 +421,6 @@ namespace MIROLIX.Common.Types
 		public AgeRestrictions(Ages ages)
 		{
 			m_ages = ages;
-		}
-
-		public Ages Ages
-		{
-			get { return m_ages; }
 		}
 
 		public static Ages FromLimits(AgeRestrictions restrictions)
@@ -471,10 +456,6 @@ namespace MIROLIX.Common.Types
 			m_fillies = fillies;
 			m_restricted = restricted;
 		}
-
-		public bool StateBred { get { return m_stateBred; } }
-		public bool Fillies { get { return m_fillies; } }
-		public bool Restricted { get { return m_restricted; } }
 
 		/// <summary>
 		/// One letter a restriction: S state bred, F fillies and mares, R restricted.
