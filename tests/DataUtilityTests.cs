@@ -36,7 +36,7 @@ namespace Tests
 			Directory.CreateDirectory(ExportDir);
 			Environment.SetEnvironmentVariable("XDG_DATA_HOME", Root);
 			SetValue(@"Software\VallaLio\ElteBex", "DBPath", PtdDb);
-			SetValue(@"Software\VallaLio\ElteBex", "DataFilesDirectory", DataDir);
+			SetValue(@"Software\VallaLio\ElteBex", "DataDirectory", DataDir);
 			SetValue(@"Software\VallaLio\BlackMagic", "DBPath", BlamDb);
 			SetValue(@"Software\VallaLio\Common", "ExportedDataDirectory", ExportDir);
 		}
@@ -107,17 +107,17 @@ namespace Tests
 	{
 		static readonly DateTime Day = new DateTime(2026, 1, 2);
 
-		static T Field<T>(DataUtility form, string name)
+		internal static T Field<T>(DataUtility form, string name)
 		{
 			return (T)typeof(DataUtility).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
 		}
 
-		static void Click(DataUtility form, string handler)
+		internal static void Click(DataUtility form, string handler)
 		{
 			typeof(DataUtility).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { form, EventArgs.Empty });
 		}
 
-		static DataUtility Open(DateTime date)
+		internal static DataUtility Open(DateTime date)
 		{
 			var form = new DataUtility();
 			form.Show();

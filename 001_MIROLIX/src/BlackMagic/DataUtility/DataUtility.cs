@@ -140,7 +140,7 @@ namespace MIROLIX.BlackMagic.DataUtility
 			}
 			RegistryKey hKey = Registry.CurrentUser.OpenSubKey(@"Software\VallaLio\ElteBex");
 			if(hKey != null) {
-				PTD2FilesDirectory.Add(hKey.GetValue("DataFilesDirectory", string.Empty) as string);
+				PTD2FilesDirectory.Add(hKey.GetValue("DataDirectory", string.Empty) as string);
 				hKey.Close();
 			}
 			hKey = Registry.CurrentUser.OpenSubKey(@"Software\VallaLio\Common");

@@ -74,10 +74,8 @@ namespace App.Printing
                 track += "0";
             }
 
-            object[] args = new object[] { OutputDirectory, track, raceDate };
+            object[] args = new object[] { OutputDirectory, track, raceDate.ToString("yyyyMMdd") };
 
-            // The date is formatted with the current culture's default DateTime format. That
-            // format can contain characters such as '/' or ':' that do not fit a file name.
             string bulletsFile =
                 string.Format(
                     "{0}\\bd_{1}_{2}.dat",
