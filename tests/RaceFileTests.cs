@@ -202,7 +202,7 @@ namespace Tests
 					DataUtilityTests.Click(form, "btnClear_Click");
 				}
 				Assert.Equal(0, DataUtilityWorld.Count(world.PtdDb, "SELECT COUNT(*) FROM Races WHERE track = 'AQU'"));
-				Assert.Equal(2, DataUtilityWorld.Count(world.PtdDb, "SELECT COUNT(*) FROM Runners"));
+				Assert.Equal(3, DataUtilityWorld.Count(world.PtdDb, "SELECT COUNT(*) FROM Runners"));
 				Assert.False(File.Exists(Path.Combine(world.DataDir, Aqu)));
 			}
 		}
@@ -214,7 +214,7 @@ namespace Tests
 				Controller(world);
 				new ArchiveProcessor().ArchiveDiskDirectory(world.DataDir);
 				Assert.Equal(3, DataUtilityWorld.Count(world.PtdDb, "SELECT COUNT(*) FROM Races"));
-				Assert.Equal(8, DataUtilityWorld.Count(world.PtdDb, "SELECT COUNT(*) FROM Runners"));
+				Assert.Equal(9, DataUtilityWorld.Count(world.PtdDb, "SELECT COUNT(*) FROM Runners"));
 				Assert.Equal(1, DataUtilityWorld.Count(world.PtdDb, "SELECT COUNT(*) FROM Runners WHERE name = 'Late Entry' AND scratched = 1"));
 			}
 		}

@@ -190,7 +190,7 @@ namespace App.Printing
             {
                 if (RaceHorse.DamRecord.Name != null)
                 {
-                    g.DrawString(string.Format(StringTable.GetString(51767), RaceHorse.DamRecord.Name.MixedCase2), ReportFonts.TinyRegularFont);
+                    g.DrawString(string.Format(StringTable.GetString(51767), RaceHorse.DamRecord.SireDetails.MixedCase2), ReportFonts.TinyRegularFont);
                 }
             }
 

@@ -3,6 +3,8 @@ using System.Windows.Forms;
 
 namespace App.Printing
 {
+    public delegate void ItemEventHandler(object sender, ItemMouseEventArgs e);
+
     /// <summary>
     /// Mouse event data that also carries the print element under the pointer and, where one was
     /// hit, the element inside it.

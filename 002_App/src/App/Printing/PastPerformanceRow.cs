@@ -663,7 +663,7 @@ namespace App.Printing
 					fractional_time_line = (RaceTime)this.ppline[StringTable.GetString( 37987 )];
 					break;
 				case RatingsMode.RaceInternals:
-					if( this.ppline.RaceDistance.IsTurf )
+					if( !this.ppline.Surface.IsDirt )
 					{
 						fractional_time_10_to_twelf = (RaceTime)this.ppline[StringTable.GetString( 38022 )];
 						fractional_time_9_to_twelf = (RaceTime)this.ppline[StringTable.GetString( 38122 )];
@@ -676,7 +676,7 @@ namespace App.Printing
 					fractional_time_line = (RaceTime)this.ppline[StringTable.GetString( 38222 )];
 					break;
 				case RatingsMode.HorseInternals:
-					if( this.ppline.RaceDistance.IsTurf )
+					if( !this.ppline.Surface.IsDirt )
 					{
 						fractional_time_10_to_twelf = (RaceTime)this.ppline[StringTable.GetString( 38071 )];
 						fractional_time_9_to_twelf = (RaceTime)this.ppline[StringTable.GetString( 38171 )];
@@ -700,7 +700,7 @@ namespace App.Printing
 			{
 				fractional_nom_10_to_twelf = fractional_time_10_to_twelf;
 				fractional_nom_9_to_twelf = fractional_time_9_to_twelf;
-				if( this.ppline.RaceDistance.IsTurf )
+				if( !this.ppline.Surface.IsDirt )
 				{
 					fractional_nom_closing = fractional_time_6_to_twelf;
 				}

@@ -273,7 +273,7 @@ namespace App.Printing {
 					// Ensure valid horse
 					if (_currentHorseIndex >= 0) {
 						// Draw the highlighted horse
-						HorseListView drawableHorseItem = _raceItemFactory.GetDrawableHorseItem(_race.Horses[_currentHorseIndex], settings);
+						HorseListView drawableHorseItem = _raceItemFactory.BuildHorseList(_race.Horses[_currentHorseIndex], settings);
 						_drawableItems.Add(drawableHorseItem);
 					}
 				}
@@ -300,7 +300,7 @@ namespace App.Printing {
 							firstTimeOutHeaderDrawn = true;
 						}
 
-						HorseListView drawableHorseItem = _raceItemFactory.GetDrawableHorseItem(horse, settings);
+						HorseListView drawableHorseItem = _raceItemFactory.BuildHorseList(horse, settings);
 						_drawableItems.Add(drawableHorseItem);
 					}
 				}

@@ -24,7 +24,7 @@ namespace App.Printing
             // With no races no page is added, so the printout has zero pages rather than one empty
             // page.
             if (races.Count > 0)
-                Pages.Add(box);
+                Pages.AddPage(box);
 
             foreach (Race r in races)
             {
@@ -40,7 +40,7 @@ namespace App.Printing
                 {
                     box = new PrintPage(Document.DefaultPageSettings, ZoomFactor);
                     box.VerticalSpacing = 3f;
-                    Pages.Add(box);
+                    Pages.AddPage(box);
                 }
                 box.AddPrintableItem(drawable);
                 // Remembered after adding so the next card compares against the track of the card

@@ -135,7 +135,7 @@ namespace App.Printing
             {
                 // Each race gets its own set of pages; pages are never shared between races.
                 PrintPage[] raceHeaders = BuildPages(r);
-                Pages.AddRange(raceHeaders);
+                Pages.AddPages(raceHeaders);
                 int i = 1;
                 // Page numbers are known only after all pages of the race are built, so headers
                 // are numbered afterwards; for three pages they read 1 of 3, 2 of 3, 3 of 3.
@@ -203,7 +203,7 @@ namespace App.Printing
                         columns = 4;
                     else if (PrintZoom.ToFloat(Zoom) > 1.01f)
                         columns = 5;
-                    HorseListView horseRow = rowBuilder.CreateHorseRow(h, basket, columns);
+                    HorseListView horseRow = rowBuilder.BuildHorseList(h, basket, columns);
                     // A row that does not fit starts a new page with the same header and footer,
                     // so every page of the race carries them.
                     if (!box.ItemFits(horseRow))

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using MIROLIX.Common.Types;
-using MIROLIX.Common.Properties;
+using MIROLIX.Common.Controls;
 
 namespace App.Printing
 {
@@ -40,7 +40,7 @@ namespace App.Printing
 				// Every line gets a row even when the basket hides it, so the row index keeps
 				// matching the line index.
 				PastPerformanceRow pastPerformanceRow = CreateWorkoutItem(horse, lineIndex++);
-				pastPerformanceRow.Visible = basket.IsVisible(item);
+				pastPerformanceRow.Visible = basket.Visible(item);
 				horseListView.Add(pastPerformanceRow);
 			}
 			// Workouts not placed between lines, or all of them when not interleaved, follow in

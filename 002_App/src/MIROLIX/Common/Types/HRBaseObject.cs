@@ -22,6 +22,7 @@ namespace MIROLIX.Common.Types
 				m_values.TryGetValue(key, out value);
 				return value;
 			}
+			set { m_values[key] = value; }
 		}
 	}
 

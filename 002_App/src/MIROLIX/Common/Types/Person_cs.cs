@@ -53,6 +53,40 @@ namespace MIROLIX.Common.Types
 			}
 		}
 
+		/// <summary>
+		/// Identifies this race type as a handicap, the starter handicap
+		/// </summary>
+		public bool Handicap
+		{
+			get
+			{
+				return Value == "S";
+			}
+		}
+
+		/// <summary>
+		/// A code that names no race type run for a purse
+		/// </summary>
+		public bool IsNonPurse
+		{
+			get
+			{
+				return GetDisplayName().Length == 0;
+			}
+		}
+
+		/// <summary>
+		/// Whether the race type changed after the card was drawn; a race file carries no such
+		/// mark, so it never has
+		/// </summary>
+		public bool HasChanged
+		{
+			get
+			{
+				return false;
+			}
+		}
+
 		public bool IsConditioned
 		{
 			get

@@ -162,6 +162,47 @@ namespace MIROLIX.Common.Types
 			get { return m_feet; }
 		}
 
+		public int Feet
+		{
+			get { return m_feet; }
+		}
+
+		public int Value
+		{
+			get { return m_feet; }
+		}
+
+		public bool IsApproximate
+		{
+			get { return !m_exact; }
+		}
+
+		/// <summary>
+		/// Below a mile, where the second call is at the half.
+		/// </summary>
+		public bool IsShortSprint
+		{
+			get { return IsSprint; }
+		}
+
+		/// <summary>
+		/// The half in a sprint, six furlongs below ten furlongs, the mile from there on.
+		/// </summary>
+		public Distance FirstCallDistance
+		{
+			get { return new Distance(IsShortSprint ? 4 * ONE_FURLONG : m_feet < 10 * ONE_FURLONG ? 6 * ONE_FURLONG : 8 * ONE_FURLONG); }
+		}
+
+		public string Text
+		{
+			get { return ToString(); }
+		}
+
+		public string Description
+		{
+			get { return ToString(); }
+		}
+
 		/// <summary>
 		/// Anything shorter than a mile.
 		/// </summary>
@@ -195,9 +236,15 @@ namespace MIROLIX.Common.Types
 		}
 
 		/// <summary>
-		/// Furlongs below a mile, miles and sixteenths from a mile on, e.g. "1 1/16m".
+		/// Furlongs below a mile, miles and sixteenths from a mile on, e.g. "1 1/16m"; an
+		/// approximate distance starts with "abt ".
 		/// </summary>
 		public override string ToString()
+		{
+			return m_exact ? ToDisplayString() : "abt " + ToDisplayString();
+		}
+
+		public string ToDisplayString()
 		{
 			string text;
 			if (IsSprint)
@@ -216,7 +263,7 @@ namespace MIROLIX.Common.Types
 				}
 				text = (sixteenths / 16).ToString(CultureInfo.InvariantCulture) + (rest > 0 ? string.Format(" {0}/{1}", rest, denominator) : string.Empty) + "m";
 			}
-			return m_exact ? text : "abt " + text;
+			return text;
 		}
 	}
 	#endregion
@@ -246,6 +293,11 @@ namespace MIROLIX.Common.Types
 		}
 
 		public decimal Seconds
+		{
+			get { return m_seconds; }
+		}
+
+		public decimal Value
 		{
 			get { return m_seconds; }
 		}
@@ -281,6 +333,20 @@ namespace MIROLIX.Common.Types
 			decimal seconds = m_seconds - minutes * 60;
 			return minutes > 0 ? string.Format(CultureInfo.InvariantCulture, "{0}:{1:00.0}", minutes, seconds) : seconds.ToString("0.0", CultureInfo.InvariantCulture);
 		}
+
+		/// <summary>
+		/// Tenths as ToString; fifths after whole seconds and a colon, e.g. ":22²" or "1:10²".
+		/// </summary>
+		public string ToString(DisplayMode mode)
+		{
+			if (mode == DisplayMode.Tenths || m_seconds <= 0)
+				return ToString();
+			int fifths = (int)Math.Round(m_seconds * 5);
+			int minutes = fifths / 300;
+			int seconds = fifths / 5 % 60;
+			string[] superscripts = { string.Empty, "¹", "²", "³", "⁴" };
+			return (minutes > 0 ? minutes.ToString(CultureInfo.InvariantCulture) : string.Empty) + ":" + seconds.ToString("00", CultureInfo.InvariantCulture) + superscripts[fifths % 5];
+		}
 	}
 	#endregion
 
@@ -295,6 +361,11 @@ namespace MIROLIX.Common.Types
 		}
 
 		public decimal Lengths
+		{
+			get { return m_lengths; }
+		}
+
+		public decimal Value
 		{
 			get { return m_lengths; }
 		}
@@ -497,26 +568,36 @@ namespace MIROLIX.Common.Types
 	/// </summary>
 	public class HorseStats
 	{
-		public readonly string Label;
+		public readonly string StatsType;
 		public readonly ushort Starts;
-		public readonly ushort Wins;
-		public readonly ushort Places;
-		public readonly ushort Shows;
+		public readonly ushort Win;
+		public readonly ushort Place;
+		public readonly ushort Show;
 		public readonly Currency Earnings;
 
-		public HorseStats(string label, ushort starts, ushort wins, ushort places, ushort shows, int earnings)
+		public HorseStats(string statsType, ushort starts, ushort win, ushort place, ushort show, int earnings)
 		{
-			Label = label;
+			StatsType = statsType;
 			Starts = starts;
-			Wins = wins;
-			Places = places;
-			Shows = shows;
+			Win = win;
+			Place = place;
+			Show = show;
 			Earnings = new Currency(earnings);
+		}
+
+		public ushort Races
+		{
+			get { return Starts; }
+		}
+
+		public Currency TotalMoneyWon
+		{
+			get { return Earnings; }
 		}
 
 		public override string ToString()
 		{
-			return string.Format("{0} {1} {2}-{3}-{4} {5}", Label, Starts, Wins, Places, Shows, Earnings);
+			return string.Format("{0} {1} {2}-{3}-{4} {5}", StatsType, Starts, Win, Place, Show, Earnings);
 		}
 	}
 	#endregion
