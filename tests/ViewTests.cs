@@ -131,7 +131,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void BasketHidesAndShowsAHorsesLinesAndAScratchedHorseShrinks()
+		public void BoardZoomFitsItsWidthAndItsBasketHidesLinesAndAScratchedHorseShrinks()
 		{
 			var horse = Views.Sample()[0].Horses["Quick Study"];
 			var view = new HorseListView(horse);
@@ -143,7 +143,19 @@ namespace Tests
 			float full = view.GetSize(measurer).Height;
 			Assert.True(full > 0);
 
-			var basket = new RaceBoard(null).Settings;
+			var board = new RaceBoard(null);
+			using(var form = Views.Host(board)) {
+				// zoom 0 fits the board's width, and keeps fitting it; another zoom stays
+				board.Zoom = 0;
+				float fit = board.Zoom;
+				form.ClientSize = new Size(2 * form.ClientSize.Width - 2, form.ClientSize.Height);
+				Assert.Equal(2 * fit, board.Zoom, 3);
+				board.Zoom = 1.5f;
+				form.ClientSize = new Size(300, 300);
+				Assert.Equal(1.5f, board.Zoom);
+			}
+
+			var basket = board.Settings;
 			basket.Add(new DirtFilter());
 			view.ApplyVisibilityFilter(basket);
 			Assert.All(rows, r => Assert.False(r.Visible));
