@@ -224,8 +224,8 @@ namespace Tests
 				race.AddHorse(factory.CreateHorse(Records.Horse("AQU", 3, name, post), data));
 			}
 			race.Horses["bee"].IsScratched = true;
-			var byPost = race.Horses.GetValidation();
-			byPost.Sort(C.FIELD_POST_POSITION);
+			var byPost = race.Horses.Copy();
+			byPost.SortBy(C.FIELD_POST_POSITION);
 			Assert.Equal(new[] { "Ay", "Bee", "Cee" }, byPost.Cast<Horse>().Select(h => h.Name));
 			Assert.Equal("Cee", race.Horses[0].Name);
 			byPost.Reverse();

@@ -82,7 +82,7 @@ namespace App.Printing
                 g.DrawString(string.Format(StringTable.GetString(51622), RaceHorse.Rating.ToString()), ReportFonts.TinyBoldFont);
             }
             
-            g.DrawString(stats.Races.ToString(), ReportFonts.TinyBoldFont, pntTotal, PrintElement.PrintContext.TextAlignment.Right, PrintElement.PrintContext.PageAlignment.TopRight);
+            g.DrawString(stats.Starts.ToString(), ReportFonts.TinyBoldFont, pntTotal, PrintElement.PrintContext.TextAlignment.Right, PrintElement.PrintContext.PageAlignment.TopRight);
             g.DrawString(stats.Win.ToString(), ReportFonts.TinyBoldFont, pntOffTotals, PrintElement.PrintContext.TextAlignment.Right, PrintElement.PrintContext.PageAlignment.TopRight);
             g.DrawString(stats.Place.ToString(), ReportFonts.TinyBoldFont, pntETotal, PrintElement.PrintContext.TextAlignment.Right, PrintElement.PrintContext.PageAlignment.TopRight);
             g.DrawString(stats.Show.ToString(), ReportFonts.TinyBoldFont, pntETotals, PrintElement.PrintContext.TextAlignment.Right, PrintElement.PrintContext.PageAlignment.TopRight);
@@ -92,7 +92,7 @@ namespace App.Printing
             if (document == null || PrintZoom.ToFloat(document.PrintZoom) <= PrintZoom.ToFloat(PrintZoom.Normal))
             {
                 PointF pntMean = new PointF(0.15f + width * (1 - wayMask), 5f + index * 2.8f);
-                g.DrawString(stats.TotalMoneyWon.ToString(), ReportFonts.TinyBoldFont, pntMean, PrintElement.PrintContext.TextAlignment.Right, PrintElement.PrintContext.PageAlignment.TopRight);
+                g.DrawString(stats.Earnings.ToString(), ReportFonts.TinyBoldFont, pntMean, PrintElement.PrintContext.TextAlignment.Right, PrintElement.PrintContext.PageAlignment.TopRight);
             }
         }
 
@@ -139,7 +139,7 @@ namespace App.Printing
                 g.DrawString(StringTable.GetString(51661), ReportFonts.SmallBoldFont, points[StringTable.GetString(15574)]);
             }
 
-            if (RaceHorse.Earnings.CurrencyAmount > 0)
+            if (RaceHorse.Earnings.Amount > 0)
             {
                 g.DrawString(RaceHorse.Earnings.ToString(), ReportFonts.SmallBoldFont, points[StringTable.GetString(34643)], PrintElement.PrintContext.TextAlignment.Right);
             }
@@ -314,7 +314,7 @@ namespace App.Printing
             g.DrawLine(pen, seperatorTopPoint.X, seperatorTopPoint.Y, seperatorTopPoint.X, seperatorTopPoint.Y + 9f, PrintElement.PrintContext.PageAlignment.TopRight);
 
             g.DrawString(StringTable.GetString(51851), ReportFonts.TinyBoldFont, pntRight, PrintElement.PrintContext.TextAlignment.Left, PrintElement.PrintContext.PageAlignment.TopRight);
-            g.DrawString(stats.Races.ToString(), ReportFonts.TinyBoldFont, pntRight2, PrintElement.PrintContext.TextAlignment.Right, PrintElement.PrintContext.PageAlignment.TopRight);
+            g.DrawString(stats.Starts.ToString(), ReportFonts.TinyBoldFont, pntRight2, PrintElement.PrintContext.TextAlignment.Right, PrintElement.PrintContext.PageAlignment.TopRight);
 
             // A career win count of zero is shown as a text string rather than a digit.
             if (stats.Win == 0)
@@ -328,7 +328,7 @@ namespace App.Printing
 
             g.DrawString(stats.Place.ToString(), ReportFonts.TinyBoldFont, pntRight4, PrintElement.PrintContext.TextAlignment.Right, PrintElement.PrintContext.PageAlignment.TopRight);
             g.DrawString(stats.Show.ToString(), ReportFonts.TinyBoldFont, pntRight5, PrintElement.PrintContext.TextAlignment.Right, PrintElement.PrintContext.PageAlignment.TopRight);
-            g.DrawString(stats.TotalMoneyWon.ToString(), ReportFonts.TinyBoldFont, pntRight6, PrintElement.PrintContext.TextAlignment.Right, PrintElement.PrintContext.PageAlignment.TopRight);
+            g.DrawString(stats.Earnings.ToString(), ReportFonts.TinyBoldFont, pntRight6, PrintElement.PrintContext.TextAlignment.Right, PrintElement.PrintContext.PageAlignment.TopRight);
 
             // Three rows per column: rows 0 to 2 with wayMask 0 fill the left column, and the same
             // rows with wayMask 1 fill the right column.

@@ -73,7 +73,7 @@ namespace App.Printing
                 // The trainer-change note compares this line with the next, older line. It is
                 // skipped when this is the oldest line, when the older line is special, or when
                 // its trainer name is empty.
-                if( horse.PPLines.Length > pastPerformanceIndex + 1 )
+                if( horse.PPLines.Count > pastPerformanceIndex + 1 )
                 {
                     if( !horse.PPLines[pastPerformanceIndex + 1].IsSpecial )
                     {
@@ -508,7 +508,7 @@ namespace App.Printing
 
             // The mark is printed only for a real finish, greater than 0, whose official result
             // position differs from where the horse crossed the line.
-            if( MIROLIX.Common.Types.Position.ToInt( ppline.FinishPosition ) > 0 && MIROLIX.Common.Types.Position.AreNotEqual( ppline.FinishPosition, ppline.ResultPosition ) )
+            if( MIROLIX.Common.Types.Position.ToInt32( ppline.FinishPosition ) > 0 && MIROLIX.Common.Types.Position.AreNotEqual( ppline.FinishPosition, ppline.ResultPosition ) )
                 e.DrawString( StringTable.GetString( 51939 ), ReportFonts.MicroRegularFont );
 		}
 
@@ -524,7 +524,7 @@ namespace App.Printing
 				{
 					// The bonus is offset by 500 before dividing by 1000. For example, 12,600
 					// becomes 13,100 / 1000 = 13.1 before the format string is applied.
-					e.DrawString( string.Format( StringTable.GetString( 51942 ), ( Currency.ToDecimal( this.ppline.Bonus ) + 500 ) / 1000 ), ReportFonts.MicroRegularFont );
+					e.DrawString( string.Format( StringTable.GetString( 51942 ), ( this.ppline.Bonus.Amount + 500 ) / 1000 ), ReportFonts.MicroRegularFont );
 				}
 			}
 		}
@@ -595,7 +595,7 @@ namespace App.Printing
 
             #region Comment Match Code
             // The same official-result mark as in DrawRaceFields.
-            if( MIROLIX.Common.Types.Position.ToInt( ppline.FinishPosition ) > 0 )
+            if( MIROLIX.Common.Types.Position.ToInt32( ppline.FinishPosition ) > 0 )
                 if( MIROLIX.Common.Types.Position.AreNotEqual( ppline.FinishPosition, ppline.ResultPosition ) )
                     e.DrawString( StringTable.GetString( 51939 ), ReportFonts.MicroRegularFont );
             #endregion
@@ -696,7 +696,7 @@ namespace App.Printing
 			// Races up to 8.5 furlongs show the first two calls and a closing fraction. Longer
 			// races shift each call one slot later. For example, a 9-furlong race shows the 9, 8
 			// and 7 values.
-			if( this.ppline.RaceDistance.Value <= 8.5f * Distance.ONE_FURLONG )
+			if( this.ppline.RaceDistance.Feet <= 8.5f * Distance.ONE_FURLONG )
 			{
 				fractional_nom_10_to_twelf = fractional_time_10_to_twelf;
 				fractional_nom_9_to_twelf = fractional_time_9_to_twelf;

@@ -283,11 +283,11 @@ namespace App.Printing {
 
 					// Draw horses
 					// Sort a copy of the horses, not the race's own collection.
-					HorseCollection horses = _race.Horses.GetValidation();
+					HorseCollection horses = _race.Horses.Copy();
 					// Horses are sorted only when the shared default settings ask for
 					// post-position order. Otherwise they stay in the order the copy returns them.
 					if (HorseListView.DefaultSettings.HorseDisplayOrder == DisplayOrder.PostPosition) {
-						horses.Sort("HorsePostPosition");
+						horses.SortBy("HorsePostPosition");
 					}
 					// Determine where to draw the first-time-out header
 					bool firstTimeOutHeaderDrawn = false;

@@ -117,7 +117,7 @@ namespace App.Printing
 				using (Font font5 = new Font(StringTable.GetString(25607), 3.75f, FontStyle.Regular, GraphicsUnit.Millimeter))
 				{
 					e.DrawString(string.Format(StringTable.GetString(46403), this.race.Track.Abbreviation, (DateTime)this.race.Date, this.race.RaceNumber), font5, new PointF(bounds.Left + 2f, bounds.Top + 3.5f));
-					string text = string.Format(StringTable.GetString(25671), this.race.RaceDistance.Text, this.race.Surface.ToString(), this.race.Kind.ToString());
+					string text = string.Format(StringTable.GetString(25671), this.race.RaceDistance.ToString(), this.race.Surface.ToString(), this.race.Kind.ToString());
 					sizeF = e.MeasureString(text, font5);
 					e.DrawString(text, font5, new PointF(bounds.Right - sizeF.Width, bounds.Top + 3.5f));
 					// The 3.5 mm top offset of the track line is added so the side borders start
@@ -191,7 +191,7 @@ namespace App.Printing
 				SizeF empty = SizeF.Empty;
 				using (Font font = new Font(StringTable.GetString(25607), 3.75f, FontStyle.Regular, GraphicsUnit.Millimeter))
 				{
-					string text = string.Format(StringTable.GetString(25671), this.race.RaceDistance.Text, this.race.Surface.ToString(), this.race.Kind.ToString());
+					string text = string.Format(StringTable.GetString(25671), this.race.RaceDistance.ToString(), this.race.Surface.ToString(), this.race.Kind.ToString());
 					empty = e.MeasureString(text, font);
 				}
 				sizeF.Height += empty.Height;

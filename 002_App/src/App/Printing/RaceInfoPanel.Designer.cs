@@ -65,7 +65,7 @@ namespace App.Printing
                 labelRaceDate.Text = ((System.DateTime)race.Date).Date.ToString("d");
                 if (!race.Kind.Stakes && !race.Kind.Handicap)
                 {
-                    labelSeriesPurseTrackCondition.Text = string.Format("{0}\nPurse: {1}K", race.Weather, (MIROLIX.Common.Types.Currency.ToDecimal(race.Purse) + 500) / 1000);
+                    labelSeriesPurseTrackCondition.Text = string.Format("{0}\nPurse: {1}K", race.Weather, (race.Purse.Amount + 500) / 1000);
                 }
                 else
                 {

@@ -409,7 +409,7 @@ namespace App.Printing
                     }
 
                     StringBuilder leftString3 = new StringBuilder();
-                    leftString3.AppendFormat("{0}  ", r.RaceDistance.Description);
+                    leftString3.AppendFormat("{0}  ", r.RaceDistance.ToString());
                     if (!r.Surface.IsDirt)
                     {
                         leftString3.Append(" (Turf)");

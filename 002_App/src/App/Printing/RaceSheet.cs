@@ -167,11 +167,11 @@ namespace App.Printing
                 // A finish is turned into 20 minus its position, so a win counts as 19 and 19th
                 // place as 1. Positions of 0 or below, and 20 or above, are left out of both the
                 // total and the count.
-                if (Position.ToNumber(line.FinishPosition) > 0)
+                if (Position.ToInt32(line.FinishPosition) > 0)
                 {
-                    if (Position.ToNumber(line.FinishPosition) < 20)
+                    if (Position.ToInt32(line.FinishPosition) < 20)
                     {
-                        finishTotal += (20 - Position.ToNumber(line.FinishPosition));
+                        finishTotal += (20 - Position.ToInt32(line.FinishPosition));
                         finishCount++;
                     }
                 }
@@ -226,10 +226,10 @@ namespace App.Printing
             {
                 return null;//Not valid Time, then return null.
             }
-            if (BeatenLengths.ToNumber(line.MidBeatenLengths) < 0
-                || BeatenLengths.ToNumber(line.MidBeatenLengths) > 98
-                || BeatenLengths.ToNumber(line.FinishBeatenLengths) < 0
-                || BeatenLengths.ToNumber(line.FinishBeatenLengths) > 98)
+            if (BeatenLengths.ToDecimal(line.MidBeatenLengths) < 0
+                || BeatenLengths.ToDecimal(line.MidBeatenLengths) > 98
+                || BeatenLengths.ToDecimal(line.FinishBeatenLengths) < 0
+                || BeatenLengths.ToDecimal(line.FinishBeatenLengths) > 98)
             {
                 return null; //Not ValidBeatenLengths
             }
@@ -239,9 +239,9 @@ namespace App.Printing
             // The track variant is centred on 17. Each point away from 17 shifts the adjustment by
             // 0.5, so a variant of 21 adds 2.
             adjustment += (line.DRFTrackVariant - 17) * 0.5;
-            if (distance.IsShortSprint)//If short sprint, Add preferance weighting
+            if (distance.IsSprint)//If short sprint, Add preferance weighting
             {
-                if (!line.RaceHorse.Race.RaceDistance.IsShortSprint)
+                if (!line.RaceHorse.Race.RaceDistance.IsSprint)
                 {
                     //Today's race is not a short sprint, so distance penalty
                     penalty = DistancePenalty;
@@ -396,8 +396,8 @@ namespace App.Printing
             Double finalRating = 0;
             Double totalRating = 0;
             Double firstCallFeet = line.RaceDistance.FirstCallDistance.Feet;
-            finalSplit = (Double)line.FinishTime.Value - (Double)line.SecondSplit.Value;
-            secondSplit = (Double)line.SecondSplit.Value;
+            finalSplit = (Double)line.FinishTime.Seconds - (Double)line.SecondSplit.Seconds;
+            secondSplit = (Double)line.SecondSplit.Seconds;
 
             //Par time of the final split for the distance
             switch (line.RaceDistance.Feet * 10 / Distance.ONE_FURLONG)
@@ -444,7 +444,7 @@ namespace App.Printing
                 default:
                     break;
             }
-            if (line.RaceDistance.IsShortSprint)
+            if (line.RaceDistance.IsSprint)
             {//Short sprint
                 splitPar = 44;
                 midCoefficient = 0.13333333333333333d;
@@ -467,13 +467,13 @@ namespace App.Printing
             Double midLengths = 0;
             Double finishLengths = 0;
             // A horse in front at a call has its beaten-lengths value taken as zero.
-            if (Position.ToNumber(line.MidPosition) != 1)//Not in front
+            if (Position.ToInt32(line.MidPosition) != 1)//Not in front
             {
-                midLengths = (Double)line.MidBeatenLengths.Value;
+                midLengths = (Double)line.MidBeatenLengths.Lengths;
             }
-            if (Position.ToNumber(line.FinishPosition) != 1)//Not in front
+            if (Position.ToInt32(line.FinishPosition) != 1)//Not in front
             {
-                finishLengths = (Double)line.FinishBeatenLengths.Value;
+                finishLengths = (Double)line.FinishBeatenLengths.Lengths;
             }
             // Each length beaten costs coefficient × 5 points. For example, a short sprinter 3
             // lengths back at mid loses 0.1333 × 3 × 5 = 2.
@@ -577,7 +577,7 @@ namespace App.Printing
                     e.DrawString(String.Format("{0} {1}", race.Track.Abbreviation, (DateTime)race.Date), headerFont,
                         new PointF(bounds.Left + 2, bounds.Top + 3.5F)); //Left
 
-                    String raceLine = String.Format("Race: {0}    Purse {1}/   Extra Purse {2}", race.RaceDistance.Description, race.Surface.ToString(), race.Kind.ToString());
+                    String raceLine = String.Format("Race: {0}    Purse {1}/   Extra Purse {2}", race.RaceDistance.ToString(), race.Surface.ToString(), race.Kind.ToString());
 
                     SizeF raceLineSize = e.MeasureString(raceLine, headerFont);
                     // The race line is right-aligned to the top-right of the page. Its measured

@@ -17,11 +17,6 @@ namespace App.Printing
 		// The data set of the races loaded last; SaveSettings writes its edits.
 		private static RacingDataSet s_loaded;
 
-		internal static RacingDataSet.RaceEntryRow GetRaceRow(RacingDataSet dataSet, string track, RaceDate date, short raceNumber)
-		{
-			return SelectOrInsertRace(dataSet, track, date, raceNumber);
-		}
-
 		internal static RacingDataSet.RaceEntryRow SelectOrInsertRace(RacingDataSet dataSet, string track, RaceDate date, short raceNumber)
 		{
 			string key = Race.GetKey(Track.Parse(track), (DateTime)date, raceNumber);

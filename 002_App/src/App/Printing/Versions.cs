@@ -148,30 +148,24 @@ namespace App.Printing
 			RaceFileExporter exporter = new RaceFileExporter(ExportDirectory);
 			for (int i = 0; i < files.Length; i++)
 			{
-				if (File.Exists(files[i]))
+				RaceFileReader reader = new RaceFileReader(files[i]);
+				ScratchesDataSet scratches = new ScratchesDataSet();
+				foreach (Race race in reader.ReadRaces(new RacingDataSet()))
 				{
-					RaceFileReader reader = new RaceFileReader(files[i]);
-					ScratchesDataSet scratches = new ScratchesDataSet();
-					foreach (Race race in reader.ReadRaces(new RacingDataSet()))
+					foreach (Horse horse in race.Horses)
 					{
-						foreach (Horse horse in race.Horses)
-						{
-							scratches.Scratches.AddScratchRow(race.Track.Abbreviation, race.RaceNumber.ToString("00") + horse.ProgramNumber, horse.IsScratched);
-						}
-					}
-					if (source != null)
-					{
-						source.ShowSubtaskProgress(1, 2);
-					}
-
-					exporter.ExportRace(reader.ReadRecord(), reader.Version, scratches.Scratches);
-					if (source != null)
-					{
-						source.ShowSubtaskProgress(2, 2);
+						scratches.Scratches.AddScratchRow(race.Track.Abbreviation, race.RaceNumber.ToString("00") + horse.ProgramNumber, horse.IsScratched);
 					}
 				}
 				if (source != null)
 				{
+					source.ShowSubtaskProgress(1, 2);
+				}
+
+				exporter.ExportRace(reader.ReadRecord(), reader.Version, scratches.Scratches);
+				if (source != null)
+				{
+					source.ShowSubtaskProgress(2, 2);
 					source.ShowTaskProgress(i + 1, files.Length);
 				}
 			}

@@ -353,14 +353,14 @@ namespace MIROLIX.Common.Types
             if (CurrentStats.Starts > 0)
             {
                 gs = CurrentStats.Starts;
-                ge = (double)Currency.ToDecimal(CurrentStats.Earnings);
+                ge = (double)CurrentStats.Earnings.Amount;
                 // Fewer than six current starts is treated as too small a sample, so the prior
                 // figures are added in. For example, 3 starts earning 30000 plus 10 prior starts
                 // earning 70000 gives 100000 / 13, about 7692.
                 if (CurrentStats.Starts < 6)
                 {
                     gs += PriorStats.Starts;
-                    ge += (double)Currency.ToDecimal(PriorStats.Earnings);
+                    ge += (double)PriorStats.Earnings.Amount;
                 }
             }
             if (gs > 0)

@@ -65,11 +65,6 @@ namespace MIROLIX.Common.Types
             return new HorseCollection(this._horses);
         }
 
-        public HorseCollection GetValidation()
-        {
-            return Copy();
-        }
-
         public void RemoveScratched()
         {
             for (int i = this._horses.Count - 1; i >= 0; i--)
@@ -84,11 +79,6 @@ namespace MIROLIX.Common.Types
         public void SortBy(string key)
         {
             this._horses.Sort(new HRBaseObjectComparer(key));
-        }
-
-        public void Sort(string key)
-        {
-            SortBy(key);
         }
 
         public void Reverse()

@@ -238,7 +238,7 @@ namespace MIROLIX.Common.Types
 				// Routes longer than 8.5 furlongs store the late split under a different key than
 				// shorter routes. FourthPlace and Leader therefore depend on this boundary, and
 				// exactly 8.5 furlongs takes the shorter branch.
-				if ( distance.Length > (int)(8.5 * Distance.ONE_FURLONG) )
+				if ( distance.Feet > (int)(8.5 * Distance.ONE_FURLONG) )
 				{
 					m_values[StringTable.Get( 36921 )] = lateSplit;
 				}
@@ -364,9 +364,9 @@ namespace MIROLIX.Common.Types
 			// >= 1.2 × 10,000, so this returns -1. Under the 1.5 margin the same bonuses return 0.
 			decimal threshold = 1.2m;
 
-			if ( Currency.ToDecimal( Prize ) > 0 )
+			if ( Prize.Amount > 0 )
 			{
-				if ( Currency.ToDecimal( other.Prize ) > 0 )
+				if ( other.Prize.Amount > 0 )
 				{
 					// Race class decides before any money does. The allowance side wins only when
 					// the other side is not an allowance race.
@@ -436,9 +436,9 @@ namespace MIROLIX.Common.Types
 			// always keeps the 20% margin.
 			decimal threshold = 1.2m;
 
-			if ( Currency.ToDecimal( Prize ) > 0 )
+			if ( Prize.Amount > 0 )
 			{
-				if ( Currency.ToDecimal( race.Bonus ) > 0 )
+				if ( race.Bonus.Amount > 0 )
 				{
 					if ( RaceType.IsAllowance )
 					{
@@ -616,14 +616,14 @@ namespace MIROLIX.Common.Types
 			{
 				// An unknown position gives the MaxValue sentinel rather than a margin. The
 				// leader's margin counts as zero whatever the feed carries.
-				if ( Position.ToWin( EarlyPosition ) == 0 )
+				if ( Position.ToInt32( EarlyPosition ) == 0 )
 				{
 					return new BeatenLengths( decimal.MaxValue );
 				}
 
 				decimal posOneLengths = BeatenLengths.ToDecimal( EarlyBeatenLengths );
 
-				if ( Position.ToWin( EarlyPosition ) == 1 )
+				if ( Position.ToInt32( EarlyPosition ) == 1 )
 				{
 					posOneLengths = 0;
 				}
@@ -631,11 +631,11 @@ namespace MIROLIX.Common.Types
 				if ( Distance.IsLessThan( RaceDistance, Distance.FiveFurlongs ) &&
 					 IsThisPostPromiseData )
 				{
-					if ( Position.ToWin( MidPosition ) != 0 )
+					if ( Position.ToInt32( MidPosition ) != 0 )
 					{
 						decimal posFourLengths = BeatenLengths.ToDecimal( MidBeatenLengths );
 
-						if ( Position.ToWin( MidPosition ) == 1 )
+						if ( Position.ToInt32( MidPosition ) == 1 )
 						{
 							posFourLengths = 0;
 						}
@@ -658,11 +658,11 @@ namespace MIROLIX.Common.Types
 			{
 				decimal posFifthLengths = BeatenLengths.ToDecimal( MidBeatenLengths );
 
-				if ( Position.ToWin( MidPosition ) == 1 )
+				if ( Position.ToInt32( MidPosition ) == 1 )
 				{
 					posFifthLengths = 0;
 				}
-				else if ( Position.ToWin( MidPosition ) == 0 )
+				else if ( Position.ToInt32( MidPosition ) == 0 )
 				{
 					posFifthLengths = decimal.MaxValue;
 				}
@@ -674,11 +674,11 @@ namespace MIROLIX.Common.Types
 					// margin, with the same leader and unknown rules.
 					posFifthLengths = BeatenLengths.ToDecimal( LateBeatenLengths );
 
-					if ( Position.ToWin( LatePosition ) == 1 )
+					if ( Position.ToInt32( LatePosition ) == 1 )
 					{
 						posFifthLengths = 0;
 					}
-					else if ( Position.ToWin( LatePosition ) == 0 )
+					else if ( Position.ToInt32( LatePosition ) == 0 )
 					{
 						posFifthLengths = decimal.MaxValue;
 					}
@@ -687,13 +687,13 @@ namespace MIROLIX.Common.Types
 				{
 					if ( IsThisPostPromiseData )
 					{
-						if ( Position.ToWin( LatePosition ) != 0 )
+						if ( Position.ToInt32( LatePosition ) != 0 )
 						{
-							if ( Position.ToWin( MidPosition ) != 0 )
+							if ( Position.ToInt32( MidPosition ) != 0 )
 							{
 								decimal posFourLengths = BeatenLengths.ToDecimal( LateBeatenLengths );
 
-								if ( Position.ToWin( LatePosition ) == 1 )
+								if ( Position.ToInt32( LatePosition ) == 1 )
 								{
 									posFourLengths = 0;
 								}
@@ -718,11 +718,11 @@ namespace MIROLIX.Common.Types
 			{
 				decimal posFourLengths = BeatenLengths.ToDecimal( LateBeatenLengths );
 
-				if ( Position.ToWin( LatePosition ) == 1 )
+				if ( Position.ToInt32( LatePosition ) == 1 )
 				{
 					posFourLengths = 0;
 				}
-				else if ( Position.ToWin( LatePosition ) == 0 )
+				else if ( Position.ToInt32( LatePosition ) == 0 )
 				{
 					posFourLengths = decimal.MaxValue;
 				}
@@ -737,11 +737,11 @@ namespace MIROLIX.Common.Types
 			{
 				decimal finishLengths = BeatenLengths.ToDecimal( FinishBeatenLengths );
 
-				if ( Position.ToWin( FinishPosition ) == 1 )
+				if ( Position.ToInt32( FinishPosition ) == 1 )
 				{
 					finishLengths = 0;
 				}
-				else if ( Position.ToWin( FinishPosition ) == 0 )
+				else if ( Position.ToInt32( FinishPosition ) == 0 )
 				{
 					finishLengths = decimal.MaxValue;
 				}

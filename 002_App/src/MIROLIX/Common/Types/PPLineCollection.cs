@@ -60,11 +60,6 @@ namespace MIROLIX.Common.Types
             get { return this._PPLines.Count; }
         }
 
-        public int Length
-        {
-            get { return Count; }
-        }
-
         public PPLine this[int index]
         {
             get { return (PPLine)this._PPLines[index]; }

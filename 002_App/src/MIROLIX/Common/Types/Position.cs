@@ -105,24 +105,9 @@ namespace MIROLIX.Common.Types
 		/// </summary>
 		/// <param name="p">Value to conver to position.</param>
 		/// <returns>Converted Position.</returns>
-		public static int ToInt(Position p)
-		{
-			return (int)p;
-		}
-
 		public static int ToInt32(Position p)
 		{
-			return ToInt(p);
-		}
-
-		public static int ToWin(Position p)
-		{
-			return ToInt(p);
-		}
-
-		public static int ToNumber(Position p)
-		{
-			return ToInt(p);
+			return (int)p;
 		}
 
 		public static Position FromShort(short p)

@@ -80,7 +80,7 @@ namespace MIROLIX.Common.Types
 			m_values[RaceProperties.DATE]=new RaceDate(track,date,raceTime);
 
 			// Depends on DATE being set just above, so this line must stay after the time parsing.
-			m_row=RowFactory.GetRaceRow(rdSet,track.Abbreviation,(RaceDate)m_values[RaceProperties.DATE],raceNumber);
+			m_row=RowFactory.SelectOrInsertRace(rdSet,track.Abbreviation,(RaceDate)m_values[RaceProperties.DATE],raceNumber);
 		}
 
 		internal void SetSignature(string[] rawResults)

@@ -157,17 +157,7 @@ namespace MIROLIX.Common.Types
 			m_exact = exact;
 		}
 
-		public int Length
-		{
-			get { return m_feet; }
-		}
-
 		public int Feet
-		{
-			get { return m_feet; }
-		}
-
-		public int Value
 		{
 			get { return m_feet; }
 		}
@@ -178,30 +168,13 @@ namespace MIROLIX.Common.Types
 		}
 
 		/// <summary>
-		/// Below a mile, where the second call is at the half.
-		/// </summary>
-		public bool IsShortSprint
-		{
-			get { return IsSprint; }
-		}
-
-		/// <summary>
 		/// The half in a sprint, six furlongs below ten furlongs, the mile from there on.
 		/// </summary>
 		public Distance FirstCallDistance
 		{
-			get { return new Distance(IsShortSprint ? 4 * ONE_FURLONG : m_feet < 10 * ONE_FURLONG ? 6 * ONE_FURLONG : 8 * ONE_FURLONG); }
+			get { return new Distance(IsSprint ? 4 * ONE_FURLONG : m_feet < 10 * ONE_FURLONG ? 6 * ONE_FURLONG : 8 * ONE_FURLONG); }
 		}
 
-		public string Text
-		{
-			get { return ToString(); }
-		}
-
-		public string Description
-		{
-			get { return ToString(); }
-		}
 
 		/// <summary>
 		/// Anything shorter than a mile.
@@ -297,11 +270,6 @@ namespace MIROLIX.Common.Types
 			get { return m_seconds; }
 		}
 
-		public decimal Value
-		{
-			get { return m_seconds; }
-		}
-
 		public static decimal ToDecimal(RaceTime time)
 		{
 			return time.m_seconds;
@@ -365,19 +333,9 @@ namespace MIROLIX.Common.Types
 			get { return m_lengths; }
 		}
 
-		public decimal Value
-		{
-			get { return m_lengths; }
-		}
-
 		public static decimal ToDecimal(BeatenLengths lengths)
 		{
 			return lengths.m_lengths;
-		}
-
-		public static decimal ToNumber(BeatenLengths lengths)
-		{
-			return ToDecimal(lengths);
 		}
 
 		public int CompareTo(object value)
@@ -583,16 +541,6 @@ namespace MIROLIX.Common.Types
 			Place = place;
 			Show = show;
 			Earnings = new Currency(earnings);
-		}
-
-		public ushort Races
-		{
-			get { return Starts; }
-		}
-
-		public Currency TotalMoneyWon
-		{
-			get { return Earnings; }
 		}
 
 		public override string ToString()

@@ -139,12 +139,6 @@ namespace MIROLIX.Common.Types
 		}
 
 		public decimal Amount{get{return _amount;}}
-		public decimal CurrencyAmount{get{return Amount;}}
-
-		public static decimal ToDecimal(Currency a)
-		{
-			return a._amount;
-		}
 		
 		public static explicit operator int(Currency a)
 		{
