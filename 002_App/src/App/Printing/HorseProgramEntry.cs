@@ -26,7 +26,7 @@ namespace App.Printing
 			RaceHorse = hor;
             if (RaceHorse.PPLines.Count > 0)
             {
-                if (!RaceHorse.PPLines[0].Scratched)
+                if (!RaceHorse.PPLines[0].IsVoid)
                 {
                     if (Person.AreNotEqual(RaceHorse.PPLines[0].Trainer, RaceHorse.Trainer))
                     {
@@ -172,25 +172,25 @@ namespace App.Printing
 
             g.DrawString(StringTable.GetString(51756), ReportFonts.TinyBoldFont, points[StringTable.GetString(50623)]);
 
-            g.DrawString(RaceHorse.SireRecord.MixedCase2, ReportFonts.TinyRegularFont, points[StringTable.GetString(34740)]);
+            g.DrawString(RaceHorse.SireRecord.FormattedName, ReportFonts.TinyRegularFont, points[StringTable.GetString(34740)]);
 
             if (RaceHorse.SireRecord != null)
             {
-                if (RaceHorse.SireRecord.Name != null)
+                if (RaceHorse.SireRecord.Alias != null)
                 {
-                    g.DrawString(string.Format(StringTable.GetString(51767), RaceHorse.SireRecord.Name.MixedCase2), ReportFonts.TinyRegularFont);
+                    g.DrawString(string.Format(StringTable.GetString(51767), RaceHorse.SireRecord.Alias.FormattedName), ReportFonts.TinyRegularFont);
                 }
             }
 
             g.DrawString(StringTable.GetString(51780), ReportFonts.TinyBoldFont, points[StringTable.GetString(50644)]);
 
-            g.DrawString(RaceHorse.DamRecord.MixedCase2, ReportFonts.TinyRegularFont, points[StringTable.GetString(34749)]);
+            g.DrawString(RaceHorse.DamRecord.FormattedName, ReportFonts.TinyRegularFont, points[StringTable.GetString(34749)]);
 
             if (RaceHorse.DamRecord != null)
             {
                 if (RaceHorse.DamRecord.Name != null)
                 {
-                    g.DrawString(string.Format(StringTable.GetString(51767), RaceHorse.DamRecord.SireDetails.MixedCase2), ReportFonts.TinyRegularFont);
+                    g.DrawString(string.Format(StringTable.GetString(51767), RaceHorse.DamRecord.SireDetails.FormattedName), ReportFonts.TinyRegularFont);
                 }
             }
 

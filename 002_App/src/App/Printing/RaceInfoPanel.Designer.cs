@@ -63,7 +63,7 @@ namespace App.Printing
                 labelTrackNameRaceNumber.Text = string.Format("Track: {0}\nRace #: {1}", race.Track.FullName, race.RaceNumber);
                 labelTimeSeriesNoRaceType.Text = string.Format("Time: {0}\nRace Type: {1}", race.RaceDistance.ToString(), race.Surface.ToString());
                 labelRaceDate.Text = ((System.DateTime)race.Date).Date.ToString("d");
-                if (!race.Kind.Stakes && !race.Kind.Handicap)
+                if (!race.Kind.IsStakes && !race.Kind.Handicap)
                 {
                     labelSeriesPurseTrackCondition.Text = string.Format("{0}\nPurse: {1}K", race.Weather, (race.Purse.Amount + 500) / 1000);
                 }

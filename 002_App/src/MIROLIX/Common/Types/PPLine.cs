@@ -750,7 +750,6 @@ namespace MIROLIX.Common.Types
 			}
 		}
 		public bool IsVoid { get { return (bool)m_values[StringTable.Get( 37709 )]; } }
-		public bool Scratched { get { return IsVoid; } }
 		internal short RaceYear { get { return (short)m_values[StringTable.Get( 35257 )]; } }
 		internal DateTime TodaysDate { get { return (DateTime)(RaceDate)m_values[StringTable.Get( 35338 )]; } }
 		internal string TrackCode { get { return (m_values[StringTable.Get( 37728 )] as string); } }

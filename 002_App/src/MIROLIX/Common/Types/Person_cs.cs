@@ -34,17 +34,6 @@ namespace MIROLIX.Common.Types
 			}
 		}
 
-		/// <summary>
-		/// Identifies this race type as a conditioned race
-		/// </summary>
-		public bool Stakes
-		{
-			get
-			{
-				return IsStakes;
-			}
-		}
-
 		public bool IsNullValue
 		{
 			get
@@ -87,6 +76,9 @@ namespace MIROLIX.Common.Types
 			}
 		}
 
+		/// <summary>
+		/// Identifies this race type as a conditioned race
+		/// </summary>
 		public bool IsConditioned
 		{
 			get
@@ -308,14 +300,6 @@ namespace MIROLIX.Common.Types
 		/// <summary>
 		/// Parents
 		/// </summary>
-		public string MixedCase2
-		{
-			get
-			{
-				return FormattedName;
-			}
-		}
-
 		public Sire SireDetails												// padre de la madre
 		{
 			get

@@ -100,16 +100,16 @@ namespace MIROLIX.Common.Types
 			return (uint)p.mPosition;
 		}
 
-		/// <summary>
-		/// Converts the given value to a position.
-		/// </summary>
-		/// <param name="p">Value to conver to position.</param>
-		/// <returns>Converted Position.</returns>
 		public static int ToInt32(Position p)
 		{
 			return (int)p;
 		}
 
+		/// <summary>
+		/// Converts the given value to a position.
+		/// </summary>
+		/// <param name="p">Value to conver to position.</param>
+		/// <returns>Converted Position.</returns>
 		public static Position FromShort(short p)
 		{
 			return new Position(p);

@@ -52,23 +52,6 @@ namespace MIROLIX.Common.Types
 				return this.formattedName;
 			}
 		}
-		public string MixedCase2
-		{
-			get
-			{
-				return this.formattedName;
-			}
-		}
-		/// <summary>
-		/// The alias as a person's name, or null when there is none.
-		/// </summary>
-		public Person Name
-		{
-			get
-			{
-				return this.alias == null ? null : new Person(this.alias.RawName);
-			}
-		}
 		public Sire Alias
 		{
 			get
