@@ -205,6 +205,21 @@ namespace Tests
 		}
 
 		[Fact]
+		public void ClearOfATwoLetterTrackRemovesItsUnpaddedExportFiles()
+		{
+			using(var world = new DataUtilityWorld()) {
+				world.Touch(world.ExportDir, "EMN0102.R26");
+				world.Touch(world.ExportDir, "EMN0102.H26");
+				using(var form = Open(Day)) {
+					Assert.Equal(new[] { "MN" }, Tracks(form));
+					Click(form, "btnClear_Click");
+					Assert.Empty(Tracks(form));
+				}
+				Assert.Empty(Directory.GetFiles(world.ExportDir));
+			}
+		}
+
+		[Fact]
 		public void ResetDeletesTheCheckedProgramsSettings()
 		{
 			using(var world = new DataUtilityWorld()) {

@@ -406,21 +406,22 @@ namespace MIROLIX.BlackMagic.DataUtility
 
 		/// <summary>
 		/// Directories that don't exist are skipped. Files are matched with the same
-		/// three-character track slot used for PTD2 names.
+		/// three-character track slot used for PTD2 names and, for a two-letter track, also
+		/// without the '_' pad, as the listing accepts both.
 		/// </summary>
 		void DeletePTD2ExportFiles(string trackID, DateTime raceDate)
 		{
-			if(trackID.Length == 2) {
-				trackID += "_";
-			}
+			var trackIDs = trackID.Length == 2 ? new[] { trackID + "_", trackID } : new[] { trackID };
 			foreach(var d in ExportedFilesDirectory) {
 				if(!Directory.Exists(d)) {
 					continue;
 				}
 				// The wildcard before the year matches every export extension for this card, so
 				// all matching files are removed at once.
-				foreach(var file in Directory.GetFiles(d, string.Format("E{0}{1:MMdd}.*{1:yy}", trackID, raceDate))) {
-					File.Delete(file);
+				foreach(var id in trackIDs) {
+					foreach(var file in Directory.GetFiles(d, string.Format("E{0}{1:MMdd}.*{1:yy}", id, raceDate))) {
+						File.Delete(file);
+					}
 				}
 			}
 		}
