@@ -9,6 +9,7 @@ using MIROLIX.Common.Controls;
 using MIROLIX.Common.Types;
 using MIROLIX.ElteBex;
 using MIROLIX.ElteBex.Properties;
+using Race2 = App.Printing.TrackCatalog.RemoteTrack;
 
 namespace App.Printing {
   public partial class MainForm : Form, RaceFiles.IRaceSource, ISynchronizeInvoke {

@@ -24,7 +24,7 @@ namespace App.Printing
             string s2 = string.Empty;
             List<RemoteTrack> retval = new List<RemoteTrack>();
 
-            string date_page = string.Format("http://dailydriver.example/downloads/lists/{0}.htm", dt);
+            string date_page = string.Format("http://{1}/downloads/lists/{0}.htm", dt, MIROLIX.ElteBex.Properties.Settings.Default.DownloadServer);
 
             string session_regex = @"<tr><td><a href=.*Click here to download.*</a></td></tr>";
             WebResponse resp = null;
@@ -87,7 +87,7 @@ namespace App.Printing
 
                 if (s.Contains("TXT") || s.Contains("txt"))
                 {
-                    fi = new RemoteTrack(s);
+                    fi = new RemoteTrack(Regex.Match(s, "href=\"([^\"]*)\"").Groups[1].Value);
                     if (ahead.Contains(offiicalFlag))
                     {
                         fi.IsFeatured = true;
@@ -109,7 +109,7 @@ namespace App.Printing
             string s2 = string.Empty;
             List<SimpleTrack> retval = new List<SimpleTrack>();
 
-            string date_page = string.Format("http://dailydriver.example/downloads/lists/{0}.htm", dt);
+            string date_page = string.Format("http://{1}/downloads/lists/{0}.htm", dt, MIROLIX.ElteBex.Properties.Settings.Default.DownloadServer);
 
             string session_regex = @"<tr><td><a href=.*Click here to download.*</a></td></tr>";
             WebResponse resp = null;
@@ -164,7 +164,7 @@ namespace App.Printing
                 string s = m.Value;
                 if (s.Contains("TXT"))
                 {
-                    fi = new SimpleTrack(s);
+                    fi = new SimpleTrack(Regex.Match(s, "href=\"([^\"]*)\"").Groups[1].Value);
                     retval.Add(fi);
                 }
                 else

@@ -106,6 +106,15 @@ namespace MIROLIX.ElteBex.Properties
             set { this["PrintNonContenders"] = value; }
         }
 
+        /// <summary>
+        /// The host (and port) of the server that past performances are downloaded from.
+        /// </summary>
+        [ApplicationScopedSetting, DefaultSettingValue("dailydriver.example")]
+        public string DownloadServer
+        {
+            get { return (string)this["DownloadServer"]; }
+        }
+
         [UserScopedSetting, DefaultSettingValue("False")]
         public bool PrintRaceNotes
         {
