@@ -44,7 +44,7 @@ namespace Tests
 		}
 
 		/// <summary>The sample files in the world's data folder, and a controller that loads from it.</summary>
-		static Versions Controller(DataUtilityWorld world)
+		internal static Versions Controller(DataUtilityWorld world)
 		{
 			foreach(var name in new[] { Aqu, Sa }) {
 				File.Copy(Sample(name), Path.Combine(world.DataDir, name));
@@ -52,7 +52,7 @@ namespace Tests
 			return new Versions { ArchiveDirectory = world.DataDir, ExportDirectory = world.ExportDir, Enabled = true };
 		}
 
-		static RaceSource Load(Versions controller)
+		internal static RaceSource Load(Versions controller)
 		{
 			var source = new RaceSource();
 			controller.BeginOpenRaceDate(Day, source);

@@ -192,14 +192,9 @@ namespace App.Printing
                     {
                         if (mCanceling) break;
 
-                        // Built to match race.GetKey() for the loaded cards; the "u" format writes
-                        // the date in universal sortable form, so only entries on the same date
-                        // and track abbreviation find a card.
-                        string key = string.Format(
-                            "{0}.{1:u}.{2}",
-                            track.Abbreviation,
-                            date,
-                            entry.RaceNumber);
+                        // Built with Race.GetKey, as the loaded cards are keyed, so only entries
+                        // on the same date and track abbreviation find a card.
+                        string key = Race.GetKey(track, date, entry.RaceNumber);
 
                         if (equibaseRacesByTrackByAge.ContainsKey(key))
                         {
@@ -259,7 +254,7 @@ namespace App.Printing
                     // race's horses; rows whose text matches no horse select nothing.
                     if (racetoCheck.Horses[i.SubItems[2].Text] != null)
                     {
-                        racetoCheck.Horses[i.SubItems[2].Text].IsChecked = true;
+                        racetoCheck.Horses[i.SubItems[2].Text].IsScratched = true;
 
                         // A race listed under several entries is added to SelectedRaces only once.
                         if (!SelectedRaces.Contains(
