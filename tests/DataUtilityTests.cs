@@ -96,6 +96,7 @@ namespace Tests
 
 		public void Dispose()
 		{
+			restore.Reverse();
 			restore.ForEach(a => a());
 			Environment.SetEnvironmentVariable("XDG_DATA_HOME", oldXdg);
 			SqliteConnection.ClearAllPools();

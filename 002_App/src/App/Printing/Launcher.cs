@@ -43,7 +43,7 @@ namespace App.Printing
 				if (firstInstance)
 				{
 					splashForm.Show();
-					if (FeatureFlags.RunStartupCheck)
+					if (RegistryFlags.IsEnabled)
 					{
 						StartupChecker startupChecker = new StartupChecker();
 						startupChecker.Run();

@@ -6,6 +6,7 @@ using System.Drawing;
 using System.Text.RegularExpressions;
 using TD.SandDock;
 using MIROLIX.Common.Controls;
+using MIROLIX.Common.Comparison;
 using MIROLIX.Common.Types;
 using MIROLIX.ElteBex;
 using MIROLIX.ElteBex.Properties;
@@ -58,15 +59,15 @@ namespace App.Printing {
       }
 
       // The race list panel stays collapsed unless it was pinned when settings were last saved.
-      dockControlListing.Collapsed = !MIROLIX.ElteBex.Properties.Settings.Default.RaceListPinned;
+      dwRaceNavigator.Collapsed = !MIROLIX.ElteBex.Properties.Settings.Default.RaceListPinned;
 
       // Focus goes to the past performances view when races are already listed. Otherwise it goes
       // to the race list panel, if that panel is open.
-      if (raceListingView.ListedItems.Count > 0) {
-        this.ActiveControl = pastPerformancesView;
+      if (vlvRaceLines.ListedItems.Count > 0) {
+        this.ActiveControl = ppView1;
       }
-      else if (dockControlListing.IsOpen) {
-        this.ActiveControl = dockControlListing;
+      else if (dwRaceNavigator.IsOpen) {
+        this.ActiveControl = dwRaceNavigator;
       }
 
       if (RegistryFlags.IsEnabled) {
@@ -86,14 +87,14 @@ namespace App.Printing {
     private void exportAllOpenRacesMenuItem_Click(object sender, EventArgs e) {
       System.Windows.Forms.Application.DoEvents();
       RefreshAndAutoExport();
-      exportProgressDialog.Text = Resources.ExportProgressDialog;
-      exportProgressDialog.detailLabel.Text = Resources.DetailLabelComplete;
+      progressForm.Text = Resources.ExportProgressDialog;
+      progressForm.TitleLabel.Text = Resources.DetailLabelComplete;
 
       // One archive path is built per track in the listed races, and those files are passed to the
       // exporter.
       string[] files = GetArchiveFilePaths();
       exportController.ExportData(files, this);
-      exportProgressDialog.Hide();
+      progressForm.Hide();
     }
 
     private string[] GetArchiveFilePaths() {
@@ -102,7 +103,7 @@ namespace App.Printing {
       Dictionary<Track, string> map = new Dictionary<Track, string>();
       List<string> filesList = new List<string>();
 
-      foreach (Race race in raceListingView.Items) {
+      foreach (Race race in vlvRaceLines.Items) {
         if (!map.ContainsKey(race.Track)) {
           string abbrev = race.Track.Abbreviation;
           // Two-letter track abbreviations get their own format, so their file names follow a
@@ -125,22 +126,22 @@ namespace App.Printing {
     // File Event Handler
 
     private void fileMenuItem_DropDownOpened(object sender, EventArgs e) {
-      printMenuItem.Enabled = raceListingView.Items != null && raceListingView.Items.Count > 0;
+      exportAllOpenRacesMenuItem.Enabled = printMenuItem.Enabled = vlvRaceLines.Items != null && vlvRaceLines.Items.Count > 0;
     }
 
     private void importRaceCardMenuItem_Click(object sender, EventArgs e) {
       System.Windows.Forms.Application.DoEvents();
-      openRaceCardFileDialog.InitialDirectory = PTDSettings.Default.ArchiveDirectory;
-      if (DialogResult.OK == openRaceCardFileDialog.ShowDialog(this)) {
-        ImportFiles(openRaceCardFileDialog.FileNames);
+      exportAllSingleRaceDialog.InitialDirectory = PTDSettings.Default.ArchiveDirectory;
+      if (DialogResult.OK == exportAllSingleRaceDialog.ShowDialog(this)) {
+        ImportFiles(exportAllSingleRaceDialog.FileNames);
         // All chosen files are imported, but only the first one is opened for display.
-        LoadRaceFile(openRaceCardFileDialog.FileNames[0]);
+        LoadRaceFile(exportAllSingleRaceDialog.FileNames[0]);
       }
     }
 
     private void printCurrentRaceMenuItem_Click(object sender, EventArgs e) {
       System.Windows.Forms.Application.DoEvents();
-      Race race = raceListingView.SelectedItem;
+      Race race = vlvRaceLines.SelectedItem;
       // A selected race is required here. With no selection, race is null and building the title
       // throws.
       string reportName = String.Format(Resources.PriteRenFirstRacePrintTitle, race.Track.FullName, race.RaceNumber, race.Date);
@@ -151,7 +152,7 @@ namespace App.Printing {
 
     private void printSelectedRacesMenuItem_Click(object sender, EventArgs e) {
       System.Windows.Forms.Application.DoEvents();
-      Race race = raceListingView.SelectedItem;
+      Race race = vlvRaceLines.SelectedItem;
       // The selected race only supplies the date for the title. The printed set is every listed
       // race that is enabled.
       string reportName = String.Format(Resources.BestBetsPrintTitle, race.Date);
@@ -168,7 +169,7 @@ namespace App.Printing {
     private void printAllRacesMenuItem_Click(object sender, EventArgs e) {
       // Like the other print handlers, this needs a selected race for the title date, even though
       // all listed races are printed.
-      Race race = raceListingView.SelectedItem;
+      Race race = vlvRaceLines.SelectedItem;
       string reportName = String.Format(Resources.PriteRenCardsPrintTitle, race.Date);
       RaceCollection reportRaces = GetListedRaces();
       PrintNonContenders(reportRaces, reportName);
@@ -177,13 +178,10 @@ namespace App.Printing {
     // Picks Event Handler
 
     private void UpdateMenuEnabledState(object sender, EventArgs e) {
-      editNotesMenuItem.Enabled = editNotesToolStripButton.Enabled =
-        raceListingView.SelectedItem != null;
-      importPressLinePPsMenuItem.Enabled = importEntralPPsMenuItem.Enabled =
-        raceListingView.ListedItems.Count > 0;
-      viewPPsMenuItem.Enabled = viewPPsToolStripButton.Enabled = HasRaceData;
-      scratchHorsesMenuItem.Enabled = raceListingView.SelectedItem != null;
-      trackListToolStripMenuItem.Enabled = raceListingView.ListedItems.Count > 0;
+      editRaceNotesMenuItem.Enabled = toolbarPrevNextRace.Enabled =
+        vlvRaceLines.SelectedItem != null;
+      ptdSelectionsMenuItem.Enabled = toolbarRaceNotes.Enabled = HasRaceData;
+      scratchHorsesMenuItem.Enabled = vlvRaceLines.SelectedItem != null;
     }
 
     private void editRaceNotesMenuItem_Click(object sender, EventArgs e) {
@@ -193,28 +191,28 @@ namespace App.Printing {
       if (raceNotesDialog == null || !raceNotesDialog.IsHandleCreated) {
         raceNotesDialog = new RaceNotesDialog();
       }
-      raceNotesDialog.CurrentRace = raceListingView.SelectedItem;
+      raceNotesDialog.CurrentRace = vlvRaceLines.SelectedItem;
       raceNotesDialog.Show(this);
-      raceListingView.Refresh();
+      vlvRaceLines.Refresh();
     }
 
     private void editToolStripMenuItem_DropDownOpened(object sender, EventArgs e) {
       previousRaceMenuItem.Enabled = nextRaceMenuItem.Enabled =
-        raceListingView.SelectedIndex >= 0;
+        vlvRaceLines.SelectedIndex >= 0;
     }
 
     private void scratchHorsesMenuItem_Click(object sender, EventArgs e) {
       System.Windows.Forms.Application.DoEvents();
       ScratchHorsesDialog dlg = new ScratchHorsesDialog();
-      Race race = raceListingView.SelectedItem;
+      Race race = vlvRaceLines.SelectedItem;
       if (race != null) {
         dlg.Race = race;
       }
       // The PP table and the selection counts are rebuilt only when OK is pressed, because
       // scratches change which horses are shown.
       if (DialogResult.OK == dlg.ShowDialog(this)) {
-        pastPerformancesView.SetPPTable();
-        pastPerformancesView.Refresh();
+        ppView1.SetRace();
+        ppView1.Refresh();
         selectionsForm.RefreshRaceCounts();
       }
     }
@@ -236,37 +234,37 @@ namespace App.Printing {
       this.toolbarMenuItem.Checked = toolStrip.Visible;
       this.hideCompanyLineMenuItem.Checked = !HorseListView.DefaultSettings.ShowCompanyLine;
       this.hideMorningLineMenuItem.Checked = !HorseListView.DefaultSettings.ShowMLOdds;
-      this.horseRatingsMenuItem.Checked = HorseListView.DefaultSettings.RatingsDisplayMode == RatingsMode.HorseRatings;
-      this.horseTimesMenuItem.Checked = HorseListView.DefaultSettings.RatingsDisplayMode == RatingsMode.HorseTimes;
-      this.raceTimesMenuItem.Checked = HorseListView.DefaultSettings.RatingsDisplayMode == RatingsMode.RaceTimes;
-      this.raceInternalsMenuItem.Checked = HorseListView.DefaultSettings.RatingsDisplayMode == RatingsMode.RaceInternals;
-      this.horseInternalsMenuItem.Checked = HorseListView.DefaultSettings.RatingsDisplayMode == RatingsMode.HorseInternals;
-      this.fifthsMenuItem.Checked = HorseListView.DefaultSettings.TimesDisplayMode == TimesMode.Fifths;
-      this.tenthsMenuItem.Checked = HorseListView.DefaultSettings.TimesDisplayMode == TimesMode.Tenths;
+      this.showPaceRatingsMenuItem.Checked = HorseListView.DefaultSettings.RatingsDisplayMode == RatingsMode.HorseRatings;
+      this.showHorseTimesMenuItem.Checked = HorseListView.DefaultSettings.RatingsDisplayMode == RatingsMode.HorseTimes;
+      this.showRaceTimesMenuItem.Checked = HorseListView.DefaultSettings.RatingsDisplayMode == RatingsMode.RaceTimes;
+      this.showRaceInternalsMenuItem.Checked = HorseListView.DefaultSettings.RatingsDisplayMode == RatingsMode.RaceInternals;
+      this.showHorseInternalsMenuItem.Checked = HorseListView.DefaultSettings.RatingsDisplayMode == RatingsMode.HorseInternals;
+      this.displayTimesInFifthsToolStripMenuItem.Checked = HorseListView.DefaultSettings.TimesDisplayMode == TimesMode.Fifths;
+      this.displayTimesInTenthsToolStripMenuItem.Checked = HorseListView.DefaultSettings.TimesDisplayMode == TimesMode.Tenths;
     }
 
     private void previousRaceMenuItem_Click(object sender, EventArgs e) {
       // Stops at the first race. nextRaceMenuItem_Click stops at the last listed race in the same
       // way.
-      if (raceListingView.SelectedIndex > 0) {
-        raceListingView.SelectedIndex = raceListingView.SelectedIndex - 1;
+      if (vlvRaceLines.SelectedIndex > 0) {
+        vlvRaceLines.SelectedIndex = vlvRaceLines.SelectedIndex - 1;
       }
     }
 
     private void nextRaceMenuItem_Click(object sender, EventArgs e) {
-      if (raceListingView.SelectedIndex + 1 < raceListingView.ListedItems.Count) {
-        raceListingView.SelectedIndex = raceListingView.SelectedIndex + 1;
+      if (vlvRaceLines.SelectedIndex + 1 < vlvRaceLines.ListedItems.Count) {
+        vlvRaceLines.SelectedIndex = vlvRaceLines.SelectedIndex + 1;
       }
     }
 
     private void hideCompanyLineMenuItem_Click(object sender, EventArgs e) {
       HorseListView.DefaultSettings.ShowCompanyLine = !HorseListView.DefaultSettings.ShowCompanyLine;
-      this.pastPerformancesView.Refresh();
+      this.ppView1.Refresh();
     }
 
     private void hideMorningLineMenuItem_Click(object sender, EventArgs e) {
       HorseListView.DefaultSettings.ShowMLOdds = !HorseListView.DefaultSettings.ShowMLOdds;
-      this.pastPerformancesView.Refresh();
+      this.ppView1.Refresh();
     }
 
     private void ptdSelectionsMenuItem_Click(object sender, EventArgs e) {
@@ -280,12 +278,12 @@ namespace App.Printing {
       // clears that category.
       ILineFilter ppFilter = item.Tag as ILineFilter;
       if (ppFilter != null) {
-        this.pastPerformancesView.pastPerformanceFilters.Add(ppFilter);
+        this.ppView1.Settings.Add(ppFilter);
       }
       else {
-        this.pastPerformancesView.pastPerformanceFilters.Clear(item.Tag as string);
+        this.ppView1.Settings.Clear(item.Tag as string);
       }
-      this.pastPerformancesView.Refresh();
+      this.ppView1.Refresh();
     }
 
     private void ppFilterMenuItem_DropDownOpened(object sender, EventArgs e) {
@@ -295,45 +293,44 @@ namespace App.Printing {
           // A category item shows as checked while any filter in its category is active. A filter
           // item shows as checked only when it is the active filter for its category.
           if (item.Tag is string) {
-            item.Checked = !this.pastPerformancesView.pastPerformanceFilters.IsClear(item.Tag as string);
+            item.Checked = !this.ppView1.Settings.IsClear(item.Tag as string);
           }
           else if (item.Tag != null) {
             ILineFilter filter = item.Tag as ILineFilter;
-            item.Checked = this.pastPerformancesView.pastPerformanceFilters[filter.Category] == filter;
+            item.Checked = this.ppView1.Settings[filter.Category] == filter;
           }
         }
       }
     }
 
     private void turnOffAllFiltersMenuItem_Click(object sender, EventArgs e) {
-      this.pastPerformancesView.pastPerformanceFilters.Clear();
-      this.pastPerformancesView.Refresh();
+      this.ppView1.Settings.Clear();
+      this.ppView1.Refresh();
     }
 
     // Workouts Event Handlers
 
     private void workoutsMenuItem_DropDownOpened(object sender, EventArgs e) {
       // Any count above 6 is treated as showing all workouts.
-      this.allWorkoutsMenuItem.Checked =
+      this.workoutsMenuItem_Extra.Checked =
         HorseListView.DefaultSettings.WorkoutsVisible > 6;
-      this.noWorkoutsMenuItem.Checked =
+      this.workoutsMenuItem_Off.Checked =
         HorseListView.DefaultSettings.WorkoutsVisible == 0;
-      this.twoWorkoutsMenuItem.Checked =
+      this.workoutsMenuItem_E.Checked =
         HorseListView.DefaultSettings.WorkoutsVisible == 2;
-      this.fourWorkoutsMenuItem.Checked =
+      this.workoutsMenuItem_M.Checked =
         HorseListView.DefaultSettings.WorkoutsVisible == 4;
-      this.sixWorkoutsMenuItem.Checked =
+      this.workoutsMenuItem_R.Checked =
         HorseListView.DefaultSettings.WorkoutsVisible == 6;
     }
 
     private void workoutsMenuItem_Click(object sender, EventArgs e) {
-      // Each workout item's Tag holds its count as a string. A Tag that isn't numeric makes
-      // int.Parse throw.
+      // Each workout item's Tag holds its count as a string; Turn Off holds "0", no workouts.
       int visible = int.Parse(
         (sender as ToolStripMenuItem).Tag as string);
       HorseListView.DefaultSettings.WorkoutsVisible = visible;
-      this.pastPerformancesView.SetPPTable();
-      this.pastPerformancesView.Refresh();
+      this.ppView1.SetRace();
+      this.ppView1.Refresh();
     }
 
     // Tools Event Handler
@@ -385,11 +382,11 @@ namespace App.Printing {
         // When AutoExport is on, RefreshAndAutoExport has already handled export, so the explicit
         // export runs only when it is off.
         if (MIROLIX.ElteBex.Properties.Settings.Default.AutoExport == false) {
-          exportProgressDialog.Text = Resources.ExportProgressDialog;
-          exportProgressDialog.detailLabel.Text = Resources.DetailLabelComplete;
+          progressForm.Text = Resources.ExportProgressDialog;
+          progressForm.TitleLabel.Text = Resources.DetailLabelComplete;
           exportController.ExportData(openFileDialog.FileNames, this);
         }
-        exportProgressDialog.Hide();
+        progressForm.Hide();
       }
     }
 
@@ -419,7 +416,7 @@ namespace App.Printing {
         // Settings are saved only when the dialog is accepted, so Cancel leaves every option as it
         // was.
         MIROLIX.ElteBex.Properties.Settings.Default.Save();
-        this.pastPerformancesView.ResetColors();
+        this.ppView1.Refresh();
       }
     }
 
@@ -434,7 +431,7 @@ namespace App.Printing {
     // Private Event Handlers
 
     private void CacheZoomBoxText(object sender, EventArgs e) {
-      statusText = toolStripComboZoom.Text;
+      statusText = toolbarFilterTextBox.Text;
     }
 
     private void ApplyZoomFromTextBox(object sender, EventArgs e) {
@@ -442,11 +439,11 @@ namespace App.Printing {
       // focus.
       if (this.Text != statusText) {
         string search = Resources.PressLineNumbers;
-        autoFitMenuItem.Checked = false;
-        if (Regex.IsMatch(toolStripComboZoom.Text, search)) {
+        toolbarClearFiltersButton.Checked = false;
+        if (Regex.IsMatch(toolbarFilterTextBox.Text, search)) {
           // The text is split on the resource pattern, and the part after the first match is read
           // as a number and divided by 100. Example: a part of "150" gives 1.5.
-          string[] strSides = Regex.Split(toolStripComboZoom.Text, search);
+          string[] strSides = Regex.Split(toolbarFilterTextBox.Text, search);
           float sideRatio = float.Parse(strSides[1]) / 100f;
           if (sideRatio > 1600f) {
             sideRatio = 1600f;
@@ -455,7 +452,7 @@ namespace App.Printing {
         }
         else {
           // Text that doesn't match the pattern is reverted to the cached value.
-          toolStripComboZoom.Text = statusText;
+          toolbarFilterTextBox.Text = statusText;
         }
       }
     }

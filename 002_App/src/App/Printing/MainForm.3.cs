@@ -6,6 +6,7 @@ using System.IO;
 using System.Text;
 using System.Windows.Forms;
 using MIROLIX.Common.Types;
+using MIROLIX.Common.Comparison;
 using Race = MIROLIX.Common.Types.Race;
 
 namespace App.Printing
@@ -44,34 +45,34 @@ namespace App.Printing
             if (e.KeyCode == Keys.Return)
             {
                 // Moving focus to the board on Enter ends editing in the percentage editor.
-                raceBoard.Select();
+                ppView1.Select();
             }
         }
 
         private void ApplyPercentage(float percentage)
         {
-            raceBoard.Zoom = percentage;
-            percentageLabel.Text = string.Format(StringTable.GetString(6995), percentage * 100f);
+            ppView1.Zoom = percentage;
+            toolbarFilterTextBox.Text = string.Format(StringTable.GetString(6995), percentage * 100f);
             // The last applied zoom is kept in Tag so ToggleThresholdFilter can restore it when
             // the threshold item is unchecked.
-            percentageLabel.Tag = percentage;
+            toolbarFilterTextBox.Tag = percentage;
         }
 
         private void ToggleThresholdFilter(object sender, EventArgs e)
         {
-            thresholdMenuItem.Checked = !thresholdMenuItem.Checked;
+            toolbarClearFiltersButton.Checked = !toolbarClearFiltersButton.Checked;
 
-            if (thresholdMenuItem.Checked)
+            if (toolbarClearFiltersButton.Checked)
             {
                 // A zoom of zero is set while the threshold item is checked.
                 // RefreshPercentageLabel then records whatever zoom the board reports back.
-                raceBoard.Zoom = 0f;
+                ppView1.Zoom = 0f;
             }
             else
             {
                 // Tag must already hold a boxed float by this point, from ApplyPercentage or
                 // RefreshPercentageLabel, or this unboxing cast throws.
-                raceBoard.Zoom = (float)percentageLabel.Tag;
+                ppView1.Zoom = (float)toolbarFilterTextBox.Tag;
             }
         }
 
@@ -84,27 +85,27 @@ namespace App.Printing
         {
             // The current race is cleared before RefreshAndAutoExport runs, so the refresh does
             // not act on a race from the previous date.
-            raceBoard.CurrentRace = null;
+            ppView1.CurrentRace = null;
             RefreshAndAutoExport();
 
             // Clear out the race collection.
-            raceList.ClearRaces();
+            vlvRaceLines.ClearRaces();
 
-            racePreview.Race = null;
-            raceBoard.CurrentRace = raceInfoPanel.Race = null;
-            loadProgressBar.Value = 0;
+            racePreviewForm.Race = null;
+            ppView1.CurrentRace = label1.Race = null;
+            statStatusProgressBar.Value = 0;
 
-            if (raceDetailsForm != null && raceDetailsForm.IsHandleCreated)
+            if (raceNotesDialog != null && raceNotesDialog.IsHandleCreated)
             {
-                raceDetailsForm.Close();
+                raceNotesDialog.Close();
             }
 
             // The load is started asynchronously with this form as the race source, so the
             // progress bar is sized from the request's item count instead of being advanced here.
             RaceFiles.RaceLoadRequest request = exportController.BeginOpenRaceDate(dateTimePicker.Value, this);
 
-            loadProgressBar.Value = 0;
-            loadProgressBar.Maximum = request.ItemCount;
+            statStatusProgressBar.Value = 0;
+            statStatusProgressBar.Maximum = request.ItemCount;
 
             // With no items to load, no completion work follows, so the status text, menus and
             // title are reset here.
@@ -130,45 +131,45 @@ namespace App.Printing
         /// </summary>
         private void UpdateMenuStates(object sender, EventArgs e)
         {
-            if (raceList.IsItemsEmpty)
+            if (vlvRaceLines.IsEmpty)
             {
-                racePreview.Race = null;
-                raceBoard.CurrentRace = raceInfoPanel.Race = null;
+                racePreviewForm.Race = null;
+                ppView1.CurrentRace = label1.Race = null;
 
-                if (raceDetailsForm != null && raceDetailsForm.IsHandleCreated)
+                if (raceNotesDialog != null && raceNotesDialog.IsHandleCreated)
                 {
-                    raceDetailsForm.Close();
+                    raceNotesDialog.Close();
                 }
             }
-            else if (raceList.SelectedRaceIndex >= 0)
+            else if (vlvRaceLines.SelectedIndex >= 0)
             {
                 // Navigation and print controls are disabled while the new race is bound. The
                 // shared checks below enable them again.
-                previousRaceMenuItem.Enabled = previousRaceButton.Enabled = nextRaceMenuItem.Enabled = nextRaceButton.Enabled = false;
-                printMenuItem.Enabled = printDropDownButton.Enabled = printButton.Enabled = false;
+                previousRaceMenuItem.Enabled = tsbPreviousRace.Enabled = nextRaceMenuItem.Enabled = tsbNextRace.Enabled = false;
+                printMenuItem.Enabled = toolbarScratchesDropDownButton.Enabled = false;
 
-                Race race = raceList.SelectedItem;
+                Race race = vlvRaceLines.SelectedItem;
 
                 // The scroll is reset before CurrentRace changes, so the new race starts at the
                 // top and not at the old race's offset.
-                raceBoard.ResetScroll();
-                raceBoard.CurrentRace = raceInfoPanel.Race = racePreview.Race = race;
+                ppView1.ResetScroll();
+                ppView1.CurrentRace = label1.Race = racePreviewForm.Race = race;
 
-                if (raceDetailsForm != null && raceDetailsForm.IsHandleCreated)
+                if (raceNotesDialog != null && raceNotesDialog.IsHandleCreated)
                 {
-                    raceDetailsForm.Race = race;
+                    raceNotesDialog.CurrentRace = race;
                 }
 
                 this.Text = string.Format(StringResources.Lookup(StringTable.GetString(7098)), race.Track.FullName, race.RaceNumber.ToString(), (DateTime)race.Date);
             }
 
-            previousRaceMenuItem.Enabled = previousRaceButton.Enabled = raceList.SelectedRaceIndex > 0;
+            previousRaceMenuItem.Enabled = tsbPreviousRace.Enabled = vlvRaceLines.SelectedIndex > 0;
             // When the list is empty, Count - 1 is -1, so Next stays disabled.
-            nextRaceMenuItem.Enabled = nextRaceButton.Enabled = raceList.SelectedRaceIndex < raceList.ListedItems.Count - 1;
-            printMenuItem.Enabled = printDropDownButton.Enabled = printButton.Enabled = printAllButton.Enabled = raceList.ListedItems.Count > 0;
+            nextRaceMenuItem.Enabled = tsbNextRace.Enabled = vlvRaceLines.SelectedIndex < vlvRaceLines.ListedItems.Count - 1;
+            printMenuItem.Enabled = toolbarScratchesDropDownButton.Enabled = vlvRaceLines.ListedItems.Count > 0;
 
-            bool raceSelected = raceList.ListedItems.Count > 0 && raceList.SelectedRaceIndex >= 0;
-            zoomInButton.Enabled = zoomOutButton.Enabled = actualSizeButton.Enabled = raceNotesButton.Enabled = raceSelected;
+            bool raceSelected = vlvRaceLines.ListedItems.Count > 0 && vlvRaceLines.SelectedIndex >= 0;
+            toolbarPrevNextRace.Enabled = raceSelected;
         }
 
         #endregion
@@ -177,46 +178,46 @@ namespace App.Printing
         {
             if (e.Item is HorseListView)
             {
-                raceBoard.ContextMenuStrip = gridContextMenu;
+                ppView1.ContextMenuStrip = gridContextMenu;
             }
             else
             {
-                raceBoard.ContextMenuStrip = null;
+                ppView1.ContextMenuStrip = null;
             }
         }
 
         private void ppView_DrawableItemMouseLeave(object sender, ItemMouseEventArgs e)
         {
-            raceBoard.ContextMenuStrip = null;
+            ppView1.ContextMenuStrip = null;
         }
 
         private void RefreshPercentageLabel(object sender, EventArgs e)
         {
-            if (thresholdMenuItem.Checked)
+            if (toolbarClearFiltersButton.Checked)
             {
-                percentageLabel.Text = string.Format(StringTable.GetString(6995), 100f * raceBoard.Zoom);
-                percentageLabel.Tag = raceBoard.Zoom;
+                toolbarFilterTextBox.Text = string.Format(StringTable.GetString(6995), 100f * ppView1.Zoom);
+                toolbarFilterTextBox.Tag = ppView1.Zoom;
             }
         }
 
         private void PrepareContextMenu(object sender, EventArgs e)
         {
-            Point p = raceBoard.PointToClient(Cursor.Position);
+            Point p = ppView1.PointToClient(Cursor.Position);
             // This assumes the menu opens over a horse. Opening it anywhere else gives a null hit
             // item, and Horse then throws a NullReferenceException.
-            Horse horse = (raceBoard.GetDrawableItemAt(p.X, p.Y).HitItem as HorseListView).Horse;
+            Horse horse = (ppView1.GetDrawableItemAt(p.X, p.Y).HitItem as HorseListView).Horse;
 
-            scratchedMenuItem.Checked = horse.IsScratched;
-            contenderMenuItem.Enabled = !horse.IsScratched;
+            setIncludeMenuItem.Checked = horse.IsScratched;
+            clearIncludeMenuItem.Enabled = !horse.IsScratched;
             // A scratched horse is never shown as a contender, even when its IsContender flag is
             // still set.
-            contenderMenuItem.Checked = !horse.IsScratched && horse.IsContender;
+            clearIncludeMenuItem.Checked = !horse.IsScratched && horse.IsContender;
         }
 
         private void contenderContextMenuButtonItem_Activate(object sender, EventArgs e)
         {
-            Point mousePositionInView = raceBoard.PointToClient(Cursor.Position);
-            HitTestResult item = raceBoard.GetDrawableItemAt(mousePositionInView.X, mousePositionInView.Y);
+            Point mousePositionInView = ppView1.PointToClient(Cursor.Position);
+            HitTestResult item = ppView1.GetDrawableItemAt(mousePositionInView.X, mousePositionInView.Y);
             if (item != null)
             {
                 if (item.HitItem is HorseListView)
@@ -224,15 +225,15 @@ namespace App.Printing
                     Horse horse = (item.HitItem as HorseListView).Horse;
                     horse.IsContender = !horse.IsContender;
 
-                    raceBoard.Refresh();
+                    ppView1.Refresh();
                 }
             }
         }
 
         private void scratchedContextMenuItem_Click(object sender, EventArgs e)
         {
-            Point mousePositionInView = raceBoard.PointToClient(Cursor.Position);
-            HitTestResult item = raceBoard.GetDrawableItemAt(mousePositionInView.X, mousePositionInView.Y);
+            Point mousePositionInView = ppView1.PointToClient(Cursor.Position);
+            HitTestResult item = ppView1.GetDrawableItemAt(mousePositionInView.X, mousePositionInView.Y);
             if (item != null)
             {
                 if (item.HitItem is HorseListView)
@@ -242,20 +243,20 @@ namespace App.Printing
 
                     // Scratching changes the layout and not just the drawing, so the layout is
                     // rebuilt before repainting and the preview is updated too.
-                    raceBoard.RefreshLayout();
-                    raceBoard.Refresh();
-                    racePreview.UpdateLayout();
+                    ppView1.RefreshLayout();
+                    ppView1.Refresh();
+                    racePreviewForm.UpdateLayout();
                 }
             }
         }
 
         private void UpdateEntrantsLabel(object sender, EventArgs e)
         {
-            if (raceBoard.Settings.Count > 0)
+            if (ppView1.Settings.Count > 0)
             {
                 StringBuilder text = new StringBuilder(StringTable.GetString(7139));
 
-                foreach (ILineFilter filter in raceBoard.Settings)
+                foreach (ILineFilter filter in ppView1.Settings)
                 {
                     text.AppendFormat(StringTable.GetString(7180), filter.Name);
                 }
@@ -263,13 +264,13 @@ namespace App.Printing
                 // This drops the last two characters, the separator that format 7180 leaves after
                 // the final filter name. The loop has run at least once because Count > 0.
                 text.Length -= 2;
-                entrantsLabel.Text = text.ToString();
-                entrantsLabel.Enabled = true;
+                qualityLabel.Text = text.ToString();
+                qualityLabel.Enabled = true;
             }
             else
             {
-                entrantsLabel.Text = StringTable.GetString(7191);
-                entrantsLabel.Enabled = false;
+                qualityLabel.Text = StringTable.GetString(7191);
+                qualityLabel.Enabled = false;
             }
         }
 
@@ -279,11 +280,11 @@ namespace App.Printing
             {
                 DataRow[] rows = null;
 
-                if (raceList.Items.Count > 0)
+                if (vlvRaceLines.Items.Count > 0)
                 {
                     // The query runs against the table behind the first row, so it covers every
                     // row of that table, not only the listed items.
-                    rows = raceList.Items[0].Row.Table.Select(StringTable.GetString(7260));
+                    rows = vlvRaceLines.Items[0].Row.Table.Select(StringTable.GetString(7260));
                 }
 
                 return rows != null && rows.Length != 0;
@@ -294,7 +295,7 @@ namespace App.Printing
         {
             RaceCollection races = new RaceCollection();
 
-            foreach (Race race in raceList.ListedItems)
+            foreach (Race race in vlvRaceLines.ListedItems)
             {
                 races.Add(race);
             }
@@ -347,39 +348,39 @@ namespace App.Printing
         #region InitializePPFilterMenuItems
         private void InitializePPFilterMenuItems()
         {
-            dirtMenuItem.Tag = new DirtFilter();
-            turfMenuItem.Tag = new TurfFilter();
-            notTurfMenuItem.Tag = new NotTurfFilter();
-            allWeatherMenuItem.Tag = new AllWeatherFilter();
-            notAllWeatherMenuItem.Tag = new NotAllWeatherFilter();
-            fastTrackMenuItem.Tag = new FastTrackFilter();
-            notDirtMenuItem.Tag = new NotDirtFilter();
-            polytrackMenuItem.Tag = new PolytrackFilter();
-            notOffTrackMenuItem.Tag = new NotOffTrackFilter();
-            offTrackMenuItem.Tag = new OffTrackFilter();
+            ppContenderFilterMenuItem_None.Tag = new DirtFilter();
+            ppContenderFilterMenuItem_TPF.Tag = new TurfFilter();
+            ppOddsFilterMenuItem_E.Tag = new NotTurfFilter();
+            ppOddsFilterMenuItem_Y.Tag = new AllWeatherFilter();
+            ppOddsFilterMenuItem_T.Tag = new NotAllWeatherFilter();
+            ppYmFilterMenuItem_F.Tag = new FastTrackFilter();
+            ppVsCompoundFilterMenuItem_Compound.Tag = new NotDirtFilter();
+            ppVsCompoundFilterMenuItem_Form.Tag = new PolytrackFilter();
+            ppYmFilterMenuItem_T.Tag = new NotOffTrackFilter();
+            ppVsFilterMenuItem_E.Tag = new OffTrackFilter();
             // These filters keep lines from the last 15, 30, 45, 60 or 90 days.
-            last15DaysMenuItem.Tag = new RecentDateFilter(15);
-            last30DaysMenuItem.Tag = new RecentDateFilter(30);
-            last45DaysMenuItem.Tag = new RecentDateFilter(45);
-            last60DaysMenuItem.Tag = new RecentDateFilter(60);
-            last90DaysMenuItem.Tag = new RecentDateFilter(90);
-            beforeIndex1MenuItem.Tag = new BeforeIndexFilter(1);
-            beforeIndex2MenuItem.Tag = new BeforeIndexFilter(2);
-            beforeIndex3MenuItem.Tag = new BeforeIndexFilter(3);
-            beforeIndex4MenuItem.Tag = new BeforeIndexFilter(4);
-            placedNearMenuItem.Tag = new PlacedNearFilter();
-            winnerSameDistanceMenuItem.Tag = new WinnerSameDistanceFilter();
-            lasixMenuItem.Tag = new CharacterFilter('L');
-            buteMenuItem.Tag = new CharacterFilter('B');
+            ppJockeyFilterMenuItem_1.Tag = new RecentDateFilter(15);
+            ppJockeyFilterMenuItem_2.Tag = new RecentDateFilter(30);
+            ppJockeyFilterMenuItem_3.Tag = new RecentDateFilter(45);
+            ppJockeyFilterMenuItem_4.Tag = new RecentDateFilter(60);
+            ppJockeyFilterMenuItem_5.Tag = new RecentDateFilter(90);
+            ppJockeyFilterMenuItem_6.Tag = new BeforeIndexFilter(1);
+            ppJockeyFilterMenuItem_7.Tag = new BeforeIndexFilter(2);
+            ppJockeyFilterMenuItem_8.Tag = new BeforeIndexFilter(3);
+            ppJockeyFilterMenuItem_9.Tag = new BeforeIndexFilter(4);
+            ppSpeedCompoundFilterMenuItem_LastOR.Tag = new PlacedNearFilter();
+            ppSpeedCompoundFilterMenuItem_LastSpeed.Tag = new WinnerSameDistanceFilter();
+            ppC1FilterMenuItem_E.Tag = new CharacterFilter('L');
+            ppC1FilterMenuItem_R.Tag = new CharacterFilter('B');
             // A single filter gets both characters here, so its matching rule is up to
             // CharacterFilter.
-            lasixAndButeMenuItem.Tag = new CharacterFilter(new char[] { 'L', 'B' });
-            samePersonMenuItem.Tag = new SamePersonFilter();
-            raceType1MenuItem.Tag = new RaceTypeFilter(StringTable.GetString(7369));
-            raceType2MenuItem.Tag = new RaceTypeFilter(new string[] { StringTable.GetString(7376), StringTable.GetString(7383) });
-            raceType3MenuItem.Tag = new RaceTypeFilter(StringTable.GetString(7390));
-            raceType4MenuItem.Tag = new RaceTypeFilter(StringTable.GetString(7397));
-            raceType5MenuItem.Tag = new RaceTypeFilter(StringTable.GetString(7404));
+            ppC1FilterMenuItem_S.Tag = new CharacterFilter(new char[] { 'L', 'B' });
+            ppC2FilterMenuItem_E.Tag = new SamePersonFilter();
+            ppSpeedFilterMenuItem_E.Tag = new RaceTypeFilter(StringTable.GetString(7369));
+            ppSpeedFilterMenuItem_R.Tag = new RaceTypeFilter(new string[] { StringTable.GetString(7376), StringTable.GetString(7383) });
+            ppSpeedFilterMenuItem_S.Tag = new RaceTypeFilter(StringTable.GetString(7390));
+            ppSpeedFilterMenuItem_W.Tag = new RaceTypeFilter(StringTable.GetString(7397));
+            ppSpeedFilterMenuItem_Extra.Tag = new RaceTypeFilter(StringTable.GetString(7404));
         }
         #endregion
 
@@ -449,9 +450,9 @@ namespace App.Printing
                 // only after the picker has moved to the file's date.
                 dateTimePicker.Value = header.RaceDate;
 
-                if (raceList.ListedItems != null)
+                if (vlvRaceLines.ListedItems != null)
                 {
-                    raceList.SelectedRaceIndex = raceList.ListedItems.FindIndex(header.TrackAbbreviation);
+                    vlvRaceLines.SelectedIndex = vlvRaceLines.ListedItems.FindIndex(header.TrackAbbreviation);
                 }
             }
         }

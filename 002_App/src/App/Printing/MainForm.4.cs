@@ -10,7 +10,6 @@ using System.Diagnostics;
 
 using MIROLIX.Common;
 using MIROLIX.Common.Types;
-using MIROLIX.Common.Interfaces;
 using MIROLIX.Common.Data;
 using MIROLIX.Common.Controls;
 using MIROLIX.ElteBex.Events;
@@ -90,8 +89,8 @@ namespace App.Printing {
 				// reflects the marks currently shown in the grid.
 				RaceSheetDocument job =
 					new RaceSheetDocument(races, printDialog.Document,
-									  raceGrid.IsNonContender,
-									  raceGrid.IsScratched,
+									  ppView1.Factory,
+									  ppView1.Settings,
 									  printSize) {
 										  ShowHorses = Settings.Default.PrintNonContenders,
 										  ShowSummary = Settings.Default.PrintSelections,
@@ -112,26 +111,26 @@ namespace App.Printing {
 		/// </summary>
 		private void UpdateSelectedRaceDisplay() {
 			this.Cursor = Cursors.AppStarting;
-			Race race = races.SelectedItem;
+			Race race = vlvRaceLines.SelectedItem;
 
-			if(races.ListedItems.Count == 0) {
-				lblraceTrackDate.Text = string.Format(StringResources.Lookup("FilteredByDate"), dateTimePicker.Value);
+			if(vlvRaceLines.ListedItems.Count == 0) {
+				statusLabel.Text = string.Format(StringResources.Lookup("FilteredByDate"), dateTimePicker.Value);
 			} else {
-				lblraceTrackDate.Text = string.Format(StringResources.Lookup("FilteredSomething"), 
-					races.ListedItems.Count);
+				statusLabel.Text = string.Format(StringResources.Lookup("FilteredSomething"), 
+					vlvRaceLines.ListedItems.Count);
 			}
 
 			// With nothing listed no index is set, only the menu states are refreshed, since index
 			// 0 would not exist.
-			if(races.ListedItems.Count == 0) {
+			if(vlvRaceLines.ListedItems.Count == 0) {
 				UpdateMenuStates(this, EventArgs.Empty);
 			} else if(race != null) {
-				int raceIndex = races.ListedItems.IndexOf(race);
+				int raceIndex = vlvRaceLines.ListedItems.IndexOf(race);
 				// IndexOf returns -1 when the old selection has been filtered out, so selection
 				// falls back to the first race.
-				races.SelectedIndex = raceIndex == -1 ? 0 : raceIndex;
+				vlvRaceLines.SelectedIndex = raceIndex == -1 ? 0 : raceIndex;
 			} else {
-				races.SelectedIndex = 0;
+				vlvRaceLines.SelectedIndex = 0;
 			}
 			this.Cursor = Cursors.Default;
 		}
@@ -141,16 +140,16 @@ namespace App.Printing {
 		/// then would touch an uncreated control.
 		/// </summary>
 		private void RefreshAndAutoExport() {
-			if(exportToggle != null) {
-				if(exportToggle.IsHandleCreated) {
-					exportToggle.UpdateState();
+			if(raceNotesDialog != null) {
+				if(raceNotesDialog.IsHandleCreated) {
+					raceNotesDialog.SaveNotes();
 				}
 			}
-			if(races.Items != null) {
-				if(races.Items.Count > 0) {
+			if(vlvRaceLines.Items != null) {
+				if(vlvRaceLines.Items.Count > 0) {
 					// Every race row shares one dataset, so the first race's table is enough to
 					// reach it; the count check avoids indexing an empty list.
-					EventLogUpdater.UpdateEventLogs(races.Items[0].Row.Table.DataSet as RacingDataSet);
+					EventLogUpdater.UpdateEventLogs(vlvRaceLines.Items[0].Row.Table.DataSet as RacingDataSet);
 				}
 			}
 			if(Settings.Default.AutoExport) {
@@ -165,8 +164,8 @@ namespace App.Printing {
 		/// </summary>
 		internal void SelectRace(RaceFiles.RaceFileHeader selection) {
 			dateTimePicker.Value = selection.RaceDate;
-			races.SelectedIndex =
-				races.ListedItems.IndexOf(selection.TrackAbbreviation);
+			vlvRaceLines.SelectedIndex =
+				vlvRaceLines.ListedItems.IndexOf(selection.TrackAbbreviation);
 		}
 
 		#region Printing
@@ -175,24 +174,24 @@ namespace App.Printing {
 			Application.DoEvents();
 			// Nothing is printed when no race is selected, since the title needs the selected
 			// race's date.
-			if(races.SelectedIndex >= 0) {
+			if(vlvRaceLines.SelectedIndex >= 0) {
 				RaceCollection coll = GetListedRaces();
 				string title = string.Format(Resources.SelectionsForTrackRace,
-								 (DateTime)races.SelectedItem.Date);
+								 (DateTime)vlvRaceLines.SelectedItem.Date);
 				// Grouping by track is used only when the list is sorted by track and race.
-				bool byTrack = races.SortColumn == SortColumn.TrackRace;
+				bool byTrack = vlvRaceLines.SortBy == SortColumn.TrackRace;
 				PrintSelections(coll, title, byTrack);
 			}
 		}
 
 		private void printCurrentSelectionsMenuItem_Click(object sender, EventArgs e) {
-			if(races.SelectedIndex >= 0) {
+			if(vlvRaceLines.SelectedIndex >= 0) {
 				RaceCollection coll = new RaceCollection();
-				coll.AddRace(races.SelectedItem);
+				coll.AddRace(vlvRaceLines.SelectedItem);
 				string title = string.Format(Resources.CurrentTrackSelections,
-								 races.SelectedItem.Track.FullName,
-								 races.SelectedItem.RaceNumber,
-								 (DateTime)races.SelectedItem.Date);
+								 vlvRaceLines.SelectedItem.Track.FullName,
+								 vlvRaceLines.SelectedItem.RaceNumber,
+								 (DateTime)vlvRaceLines.SelectedItem.Date);
 				PrintSelections(coll, title, false);
 			}
 		}
@@ -202,15 +201,15 @@ namespace App.Printing {
 		/// for the title date.
 		/// </summary>
 		private void printSelectedSelectionsMenuItem_Click(object sender, EventArgs e) {
-			if(races.SelectedIndex >= 0) {
+			if(vlvRaceLines.SelectedIndex >= 0) {
 				RaceCollection coll = new RaceCollection();
-				foreach(Race race in races.ListedItems) {
+				foreach(Race race in vlvRaceLines.ListedItems) {
 					if(race.IsEnabled) {
 						coll.AddRace(race);
 					}
 				}
 				string title = string.Format(Resources.SelectedFieldsForDate,
-								 (DateTime)races.SelectedItem.Date);
+								 (DateTime)vlvRaceLines.SelectedItem.Date);
 				PrintSelections(coll, title, false);
 			}
 		}
@@ -223,38 +222,38 @@ namespace App.Printing {
 		/// never runs.
 		/// </summary>
 		public void LoadRaces(RaceFiles.RaceLoadingCompleteEventArgs e) {
-			ToolStripProgressBar progressBar = tsspbProgress;
+			ToolStripProgressBar progressBar = statStatusProgressBar;
 			progressBar.Value += 1;
-			tsspbProgress.Visible = true;
+			statStatusProgressBar.Visible = true;
 			// The percentage comes from the bar itself, e.g. Value 3 of Maximum 8 gives 37.5; the
 			// float casts keep it from truncating to 37 by integer division.
-			this.lblraceTrackDate.Text = string.Format(Resources.LoadingRatings,
-				(float)(100 * tsspbProgress.Value) /
-				(float)tsspbProgress.Maximum);
+			this.statusLabel.Text = string.Format(Resources.LoadingRatings,
+				(float)(100 * statStatusProgressBar.Value) /
+				(float)statStatusProgressBar.Maximum);
 			// Pumps the message queue so the label and bar repaint before the batch's races are
 			// added.
 			Application.DoEvents();
 
 			foreach(Race race in e.LoadedRaces) {
-				this.races.AddRace(race);
+				this.vlvRaceLines.AddRace(race);
 			}
 
 			// Finishing work runs only when the last batch arrives; until then races stay in
 			// arrival order and unsorted.
-			if(tsspbProgress.Value == tsspbProgress.Maximum) {
+			if(statStatusProgressBar.Value == statStatusProgressBar.Maximum) {
 				// The selection is captured before sorting because sorting reorders the list, and
 				// it is restored by object, not by its old index.
-				Race selectedRace = this.races.SelectedItem;
-				this.races.SortCurrentColumn();
+				Race selectedRace = this.vlvRaceLines.SelectedItem;
+				this.vlvRaceLines.ApplySort();
 				if(selectedRace != null) {
-					this.races.SelectedIndex = this.races.FilteredItems.IndexOf(selectedRace);
+					this.vlvRaceLines.SelectedIndex = this.vlvRaceLines.FilteredItems.IndexOf(selectedRace);
 				}
-				tsspbProgress.Visible = false;
-				this.lblraceTrackDate.Text = string.Format(StringResources.Lookup("FilteredSomething"),
-					races.ListedItems.Count);
+				statStatusProgressBar.Visible = false;
+				this.statusLabel.Text = string.Format(StringResources.Lookup("FilteredSomething"),
+					vlvRaceLines.ListedItems.Count);
 				// Both buttons share one condition, enabled only while the selection is not the
 				// last listed race.
-				this.tsbPrevious.Enabled = this.tsbNext.Enabled = races.SelectedIndex < races.ListedItems.Count - 1;
+				this.tsbPreviousRace.Enabled = this.tsbNextRace.Enabled = vlvRaceLines.SelectedIndex < vlvRaceLines.ListedItems.Count - 1;
 				this.Cursor = Cursors.Default;
 				Application.DoEvents();
 			}
@@ -267,13 +266,13 @@ namespace App.Printing {
 		/// once the subtask is complete.
 		/// </summary>
 		public void ShowSubtaskProgress(int current, int maximum) {
-			if(progressForm.ProgressValue > maximum)
-				progressForm.ProgressValue = 0;
+			if(progressForm.GroupKey > maximum)
+				progressForm.GroupKey = 0;
 
 			progressForm.Text = Resources.SubtaskProgressCaption;
-			progressForm.MessageLabel.Text = Resources.SubtaskProgressMessage;
-			progressForm.ProgressMaximum = maximum;
-			progressForm.ProgressValue = Math.Min(current, maximum);
+			progressForm.TitleLabel.Text = Resources.SubtaskProgressMessage;
+			progressForm.SortKey = maximum;
+			progressForm.GroupKey = Math.Min(current, maximum);
 			if(current >= maximum)
 				progressForm.Hide();
 		}
@@ -282,13 +281,13 @@ namespace App.Printing {
 		/// Same rules as subtask progress, with the overall task captions.
 		/// </summary>
 		public void ShowTaskProgress(int current, int maximum) {
-			if(progressForm.ProgressValue > maximum)
-				progressForm.ProgressValue = 0;
+			if(progressForm.GroupKey > maximum)
+				progressForm.GroupKey = 0;
 
 			progressForm.Text = Resources.TaskProgressCaption;
-			progressForm.MessageLabel.Text = Resources.TaskProgressMessage;
-			progressForm.ProgressMaximum = maximum;
-			progressForm.ProgressValue = Math.Min(current, maximum);
+			progressForm.TitleLabel.Text = Resources.TaskProgressMessage;
+			progressForm.SortKey = maximum;
+			progressForm.GroupKey = Math.Min(current, maximum);
 			if(current >= maximum)
 				progressForm.Hide();
 		}
@@ -306,41 +305,41 @@ namespace App.Printing {
 
 		private void displayTimesInFifthsToolStripMenuItem_Click(object sender, EventArgs e) {
 			HorseListView.DefaultSettings.TimesDisplayMode = TimesMode.Fifths;
-			raceGrid.Refresh();
+			ppView1.Refresh();
 		}
 
 		private void displayTimesInTenthsToolStripMenuItem_Click(object sender, EventArgs e) {
 			HorseListView.DefaultSettings.TimesDisplayMode = TimesMode.Tenths;
-			raceGrid.Refresh();
+			ppView1.Refresh();
 		}
 
 		private void showPaceRatingsMenuItem_Click(object sender, EventArgs e) {
 			HorseListView.DefaultSettings.RatingsDisplayMode = RatingsMode.HorseRatings;
-			raceGrid.Refresh();
+			ppView1.Refresh();
 		}
 
 		private void showRaceTimesMenuItem_Click(object sender, EventArgs e) {
 			HorseListView.DefaultSettings.RatingsDisplayMode = RatingsMode.RaceTimes;
-			raceGrid.Refresh();
+			ppView1.Refresh();
 		}
 
 		private void showRaceInternalsMenuItem_Click(object sender, EventArgs e) {
 			HorseListView.DefaultSettings.RatingsDisplayMode = RatingsMode.RaceInternals;
-			raceGrid.Refresh();
+			ppView1.Refresh();
 		}
 
 		private void showHorseTimesMenuItem_Click(object sender, EventArgs e) {
 			HorseListView.DefaultSettings.RatingsDisplayMode = RatingsMode.HorseTimes;
-			raceGrid.Refresh();
+			ppView1.Refresh();
 		}
 
 		private void showHorseInternalsMenuItem_Click(object sender, EventArgs e) {
 			HorseListView.DefaultSettings.RatingsDisplayMode = RatingsMode.HorseInternals;
-			raceGrid.Refresh();
+			ppView1.Refresh();
 		}
 
 		private void FocusGrid(object sender, EventArgs e) {
-			this.ActiveControl = raceGrid;
+			this.ActiveControl = ppView1;
 		}
 
 		#region Automatic scratches
@@ -353,13 +352,13 @@ namespace App.Printing {
 			this.Cursor = Cursors.AppStarting;
 			Application.DoEvents();
 			RaceSelectionForm scratchForm = new RaceSelectionForm();
-			scratchForm.Races = races.Items;
+			scratchForm.Races = vlvRaceLines.Items;
 			DialogResult result = scratchForm.ShowDialog(this);
 
 			if(result == DialogResult.OK) {
-				raceGrid.Sort();
-				raceGrid.Refresh();
-				summaryGrid.UpdateGrid();
+				ppView1.SetRace();
+				ppView1.Refresh();
+				selectionsForm.RefreshRaceCounts();
 
 				if(Settings.Default.AutoExport) {
 					// Export runs twice here: once inside RefreshAndAutoExport without a progress
@@ -376,38 +375,38 @@ namespace App.Printing {
 		#endregion
 
 		private void printCurrentNotesMenuItem_Click(object sender, EventArgs e) {
-			if(races.SelectedIndex >= 0) {
+			if(vlvRaceLines.SelectedIndex >= 0) {
 				RaceCollection coll = new RaceCollection();
-				coll.AddRace(races.SelectedItem);
+				coll.AddRace(vlvRaceLines.SelectedItem);
 				string title = string.Format("Race Notes for {0} {1} {2}",
-								 races.SelectedItem.Track.FullName,
-								 races.SelectedItem.RaceNumber,
-								 (DateTime)races.SelectedItem.Date);
+								 vlvRaceLines.SelectedItem.Track.FullName,
+								 vlvRaceLines.SelectedItem.RaceNumber,
+								 (DateTime)vlvRaceLines.SelectedItem.Date);
 				PrintRaceNotes(coll, title, false);
 			}
 		}
 
 		private void printSelectedNotesMenuItem_Click(object sender, EventArgs e) {
-			if(races.SelectedIndex >= 0) {
+			if(vlvRaceLines.SelectedIndex >= 0) {
 				RaceCollection coll = new RaceCollection();
-				foreach(Race race in races.ListedItems) {
+				foreach(Race race in vlvRaceLines.ListedItems) {
 					if(race.IsEnabled) {
 						coll.AddRace(race);
 					}
 				}
 				string title = string.Format("Race Notes for Selected Tracks at Fields for {0}",
-								 (DateTime)races.SelectedItem.Date);
+								 (DateTime)vlvRaceLines.SelectedItem.Date);
 				PrintRaceNotes(coll, title, false);
 			}
 		}
 
 		private void printAllNotesMenuItem_Click(object sender, EventArgs e) {
 			Application.DoEvents();
-			if(races.SelectedIndex >= 0) {
+			if(vlvRaceLines.SelectedIndex >= 0) {
 				RaceCollection coll = GetListedRaces();
 				string title = string.Format("Race Notes for {0}",
-								 (DateTime)races.SelectedItem.Date);
-				bool byTrack = races.SortColumn == SortColumn.TrackRace;
+								 (DateTime)vlvRaceLines.SelectedItem.Date);
+				bool byTrack = vlvRaceLines.SortBy == SortColumn.TrackRace;
 				PrintRaceNotes(coll, title, byTrack);
 			}
 		}
@@ -429,21 +428,21 @@ namespace App.Printing {
 		}
 
 		private void UpdateRaceMenuItems(object sender, EventArgs e) {
-			currentRaceMenuItem.Enabled = races.SelectedItem != null;
-			allRacesMenuItem.Enabled = races.ListedItems.Count > 0;
-			raceCardMenuItem.Enabled = HasRaceData;
+			printCurrentRaceMenuItem.Enabled = vlvRaceLines.SelectedItem != null;
+			printAllRacesMenuItem.Enabled = vlvRaceLines.ListedItems.Count > 0;
+			printSelectedRacesMenuItem.Enabled = HasRaceData;
 		}
 
 		private void printSelectionsMenuItem_DropDownOpening(object sender, EventArgs e) {
-			printSelectedSelectionsMenuItem.Enabled = races.SelectedItem != null;
-			printAllSelectionsMenuItem.Enabled = races.ListedItems.Count > 0;
-			printTraditionalCardMenuItem.Enabled = HasRaceData;
+			printSelectedSelectionsMenuItem.Enabled = vlvRaceLines.SelectedItem != null;
+			printAllSelectionsMenuItem.Enabled = vlvRaceLines.ListedItems.Count > 0;
+			printCurrentSelectionsMenuItem.Enabled = HasRaceData;
 		}
 
 		private void printNotesMenuItem_DropDownOpening(object sender, EventArgs e) {
-			printSelectedNotesMenuItem.Enabled = races.SelectedItem != null;
-			printAllNotesMenuItem.Enabled = races.ListedItems.Count > 0;
-			uploadRaceNotesMenuItem.Enabled = HasRaceData;
+			printSelectedNotesMenuItem.Enabled = vlvRaceLines.SelectedItem != null;
+			printAllNotesMenuItem.Enabled = vlvRaceLines.ListedItems.Count > 0;
+			printCurrentNotesMenuItem.Enabled = HasRaceData;
 		}
 
 		/// <summary>
@@ -451,15 +450,15 @@ namespace App.Printing {
 		/// listed, and race data loaded.
 		/// </summary>
 		private void UpdatePrintMenuItems(object sender, EventArgs e) {
-			ToolStripMenuItem m = uploadRaceCardMenuItem;
+			ToolStripMenuItem m = menuItem11;
 			bool enabled;
-			this.downloadRaceResultsMenuItem.Enabled = enabled = viewPriteRensMenuItem.Enabled = races.SelectedItem != null;
+			this.menuItem24.Enabled = enabled = menuItem21.Enabled = vlvRaceLines.SelectedItem != null;
 			m.Enabled = enabled;
-			ToolStripMenuItem m2 = printCardMenuItem;
-			this.printAllSelectionsButton.Enabled = enabled = this.printSelectionsMenuItem.Enabled = races.ListedItems.Count > 0;
+			ToolStripMenuItem m2 = menuItem14;
+			this.menuItem23.Enabled = enabled = this.printSelectionsMenuItem.Enabled = vlvRaceLines.ListedItems.Count > 0;
 			m2.Enabled = enabled;
-			ToolStripMenuItem m3 = uploadNotesMenuItem;
-			this.printAllNotesButton.Enabled = enabled = this.printNotesMenuItem.Enabled = HasRaceData;
+			ToolStripMenuItem m3 = menuItem13;
+			this.menuItem25.Enabled = enabled = this.printNotesMenuItem.Enabled = HasRaceData;
 			m3.Enabled = enabled;
 		}
 	}

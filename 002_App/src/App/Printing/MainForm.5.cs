@@ -5,12 +5,9 @@ using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 
-using WizardFramework;
-
 using MIROLIX.UDF;
 using MIROLIX.ElteBex;
 using MIROLIX.ElteBex.Data.SQLite;
-using MIROLIX.ElteBex.Base;
 
 namespace App.Printing {
 	public partial class MainForm : Form, RaceFiles.IRaceSource, System.ComponentModel.ISynchronizeInvoke

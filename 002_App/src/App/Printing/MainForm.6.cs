@@ -272,8 +272,8 @@ namespace App.Printing
             this.vlvRaceLines.SortBy = MIROLIX.Common.Controls.SortColumn.TrackRace;
             this.vlvRaceLines.TabIndex = 14;
             this.vlvRaceLines.TabStop = false;
-            this.vlvRaceLines.ItemSelectionChanged += new System.EventHandler(this.OnEditRaceNotesClick);
-            this.vlvRaceLines.VirtualItemsSelectionRangeChanged += new System.EventHandler(this.UpdateMenuStates);
+            this.vlvRaceLines.ZRaceClicked += new System.EventHandler(this.OnEditRaceNotesClick);
+            this.vlvRaceLines.ZRaceChanged += new System.EventHandler(this.UpdateMenuStates);
             // 
             // panel2
             // 
@@ -1243,7 +1243,7 @@ namespace App.Printing
             // 
             this.workoutsMenuItem_Off.Name = "workoutsMenuItem_Off";
             this.workoutsMenuItem_Off.Size = new System.Drawing.Size(153, 22);
-            this.workoutsMenuItem_Off.Tag = "wm";
+            this.workoutsMenuItem_Off.Tag = "0";
             this.workoutsMenuItem_Off.Text = "Turn Off";
             this.workoutsMenuItem_Off.Click += new System.EventHandler(this.workoutsMenuItem_Click);
             // 

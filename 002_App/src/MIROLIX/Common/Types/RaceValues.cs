@@ -38,7 +38,7 @@ namespace MIROLIX.Common.Types
 	/// <summary>
 	/// The day of a race and its post time at the track, in the track's own time zone.
 	/// </summary>
-	public class RaceDate : IComparable
+	public class RaceDate : IComparable, IFormattable
 	{
 		private Track m_track;
 		private DateTime m_date;
@@ -124,6 +124,14 @@ namespace MIROLIX.Common.Types
 		public string ToString(string format)
 		{
 			return m_time.ToString(format);
+		}
+
+		/// <summary>
+		/// Lets a format item such as {0:yyMMdd} format the date.
+		/// </summary>
+		public string ToString(string format, IFormatProvider formatProvider)
+		{
+			return m_time.ToString(format, formatProvider);
 		}
 
 		public override string ToString()

@@ -146,5 +146,47 @@ namespace MIROLIX.ElteBex.Properties
         internal static string StartDateLabelText => ResourceManager.GetString("StartDateLabelText", resourceCulture);
 
         internal static string WizardFontName => ResourceManager.GetString("WizardFontName", resourceCulture);
+
+        internal static string mainForm_SettingsCorrupt => ResourceManager.GetString("mainForm_SettingsCorrupt", resourceCulture);
+
+        internal static string mainForm_SettingsCorruptTitle => ResourceManager.GetString("mainForm_SettingsCorruptTitle", resourceCulture);
+
+        internal static string ExportProgressDialog => ResourceManager.GetString("ExportProgressDialog", resourceCulture);
+
+        internal static string DetailLabelComplete => ResourceManager.GetString("DetailLabelComplete", resourceCulture);
+
+        internal static string ReportFilename_TwoLetterTrackFormat => ResourceManager.GetString("ReportFilename_TwoLetterTrackFormat", resourceCulture);
+
+        internal static string ReportFileNameFormat => ResourceManager.GetString("ReportFileNameFormat", resourceCulture);
+
+        internal static string PriteRenFirstRacePrintTitle => ResourceManager.GetString("PriteRenFirstRacePrintTitle", resourceCulture);
+
+        internal static string BestBetsPrintTitle => ResourceManager.GetString("BestBetsPrintTitle", resourceCulture);
+
+        internal static string PriteRenCardsPrintTitle => ResourceManager.GetString("PriteRenCardsPrintTitle", resourceCulture);
+
+        internal static string Today => ResourceManager.GetString("Today", resourceCulture);
+
+        internal static string PressLineNumbers => ResourceManager.GetString("PressLineNumbers", resourceCulture);
+
+        internal static string SelectionsForTrackRace => ResourceManager.GetString("SelectionsForTrackRace", resourceCulture);
+
+        internal static string CurrentTrackSelections => ResourceManager.GetString("CurrentTrackSelections", resourceCulture);
+
+        internal static string SelectedFieldsForDate => ResourceManager.GetString("SelectedFieldsForDate", resourceCulture);
+
+        internal static string LoadingRatings => ResourceManager.GetString("LoadingRatings", resourceCulture);
+
+        internal static string SubtaskProgressCaption => ResourceManager.GetString("SubtaskProgressCaption", resourceCulture);
+
+        internal static string SubtaskProgressMessage => ResourceManager.GetString("SubtaskProgressMessage", resourceCulture);
+
+        internal static string TaskProgressCaption => ResourceManager.GetString("TaskProgressCaption", resourceCulture);
+
+        internal static string TaskProgressMessage => ResourceManager.GetString("TaskProgressMessage", resourceCulture);
+
+        internal static string WhatsNewUrl => ResourceManager.GetString("WhatsNewUrl", resourceCulture);
+
+        internal static string PageExportDataFinish => ResourceManager.GetString("PageExportDataFinish", resourceCulture);
     }
 }

@@ -50,10 +50,13 @@ namespace MIROLIX.ElteBex.Properties
             set { this["ShowStatusBar"] = value; }
         }
 
-        [UserScopedSetting, DefaultSettingValue("100")]
-        public int Zoom
+        /// <summary>
+        /// The race board's zoom, 1 for 100 %; 0 fits the board to the window.
+        /// </summary>
+        [UserScopedSetting, DefaultSettingValue("1")]
+        public float Zoom
         {
-            get { return (int)this["Zoom"]; }
+            get { return (float)this["Zoom"]; }
             set { this["Zoom"] = value; }
         }
 
