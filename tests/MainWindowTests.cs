@@ -215,6 +215,10 @@ namespace Tests
 				Assert.Equal(new[] { typeof(RecentDateFilter), typeof(SamePersonFilter) }, board.Settings.Cast<ILineFilter>().Select(f => f.GetType()).OrderBy(t => t.Name));
 				window.Click("turnOffAllFiltersMenuItem");
 				Assert.Empty(board.Settings.Cast<ILineFilter>());
+
+				// The frame around the board shows whether the board has the focus.
+				Views.Call(window.Form, "SetHighlightOnEnter", board, EventArgs.Empty);
+				Assert.Equal(System.Drawing.SystemColors.Highlight, window.Field<Panel>("panel4").BackColor);
 			}
 		}
 

@@ -413,9 +413,9 @@ namespace App.Printing {
 
 		private void SetHighlight(bool active) {
 			if(active)
-				panel1.BackColor = SystemColors.Highlight;
+				panel4.BackColor = SystemColors.Highlight;
 			else
-				panel1.BackColor = SystemColors.InactiveBorder;
+				panel4.BackColor = SystemColors.InactiveBorder;
 		}
 
 		private void ClearHighlight(object sender, EventArgs e) { SetHighlight(false); }
