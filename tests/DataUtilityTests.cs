@@ -41,7 +41,7 @@ namespace Tests
 			SetValue(@"Software\VallaLio\Common", "ExportedDataDirectory", ExportDir);
 		}
 
-		public void SetValue(string key, string name, string value)
+		public void SetValue(string key, string name, object value)
 		{
 			using(var k = Registry.CurrentUser.CreateSubKey(key)) {
 				var old = k.GetValue(name);

@@ -29,7 +29,8 @@ namespace Tests
 		public MainWindow()
 		{
 			Registry.CurrentUser.CreateSubKey(StringTable.Get(20978)).Close();
-			Registry.CurrentUser.CreateSubKey("Software\\Dart\\DART Timing Professional").Close();
+			World.Registry.SetValue("Software\\Dart\\DART Timing Professional", "UniqueFingerprint", new byte[0]);
+			CredentialStore.ClearCredentials();
 			Settings.Default.Reset();
 			// As an earlier start leaves it: the upgrade from a previous version has been done.
 			Settings.Default.UpgradeUserSettings = false;
@@ -330,6 +331,7 @@ namespace Tests
 				window.Click("exportAllOpenRacesMenuItem");
 				Assert.Contains("pill_AQU_" + MainWindow.Today.ToString("yyyyMMdd") + ".dat", Directory.GetFiles(window.World.Export).Select(Path.GetFileName));
 
+				window.World.Registry.SetValue("Software\\Dart\\DART Timing Professional", "Helper_7z", "");
 				MainWindow.Answering(() => window.Click("runPriteRenActionMenuItem"), form => form.Close());
 				using(var key = Registry.CurrentUser.OpenSubKey("Software\\Dart\\DART Timing Professional")) {
 					Assert.Equal(window.World.Export, key.GetValue("Helper_7z"));
