@@ -184,6 +184,22 @@ namespace Tests
 		}
 
 		[Fact]
+		public void ADropIsTakenOnlyWhenEveryFileIsARaceFile()
+		{
+			using(var window = new MainWindow()) {
+				var form = window.Start();
+				Assert.True(form.AllowDrop);
+				foreach(var files in new[] { new[] { "a.PTD2", "b.ptd2" }, new[] { "a.PTD2", "notes.txt" } }) {
+					var data = new DataObject(DataFormats.FileDrop, files);
+					var e = new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.None);
+					Views.Call(form, "OnFileDragEnter", form, e);
+					Views.Call(form, "OnFileDragOver", form, e);
+					Assert.Equal(files[1] == "b.ptd2" ? DragDropEffects.Copy : DragDropEffects.None, e.Effect);
+				}
+			}
+		}
+
+		[Fact]
 		public void ArchiveFilePathsPadATwoLetterTrack()
 		{
 			using(var window = new MainWindow()) {

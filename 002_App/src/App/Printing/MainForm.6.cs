@@ -1868,6 +1868,7 @@ namespace App.Printing
             this.MainMenuStrip = this.mainMenu;
             this.Name = "PriteRenView";
             this.Text = "ElteBex";
+            this.AllowDrop = true;
             this.Load += new System.EventHandler(this.LoadWindowState);
             this.DragLeave += new System.EventHandler(this.OnFileDragLeave);
             this.DragDrop += new System.Windows.Forms.DragEventHandler(this.OnFileDragDrop);
