@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
 using App.Printing;
 using Divelements.WizardFramework;
@@ -59,15 +58,8 @@ namespace Tests
 		static DialogResult Run(Action<ArchiveExportWizard> steps)
 		{
 			using(var form = new ArchiveExportWizard()) {
-				ExceptionDispatchInfo error = null;
-				form.Shown += delegate {
-					try { steps(form); }
-					catch(Exception e) { error = ExceptionDispatchInfo.Capture(e); }
-					form.Close();
-				};
-				var result = form.ShowDialog();
-				if(error != null) error.Throw();
-				return result;
+				DownloadTests.Run(form, () => steps(form));
+				return form.DialogResult;
 			}
 		}
 

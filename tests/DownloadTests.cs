@@ -78,7 +78,7 @@ namespace Tests
 		/// meanwhile (the login form, a message box) is handed to the answer, or closed, and its
 		/// caption recorded.
 		/// </summary>
-		static List<string> Run(Form dialog, Action steps, Action<Form> answer = null)
+		internal static List<string> Run(Form dialog, Action steps, Action<Form> answer = null)
 		{
 			var seen = new List<string>();
 			var handled = new HashSet<Form>();

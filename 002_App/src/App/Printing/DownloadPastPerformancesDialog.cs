@@ -91,8 +91,6 @@ namespace App.Printing
 				tracks.Add(track);
 				tracksListBox.Items.Add(string.Format("{0}{1}", track.Track.FullName, track.IsFeatured ? " (featured)" : string.Empty));
 			}
-			if (remoteTracks.Length == 0)
-				statusLabel.Text = string.Format("There are no tracks for {0:d}.", Date);
 		}
 
 		/// <summary>
