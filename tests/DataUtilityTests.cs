@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 using Mono.Data.Sqlite;
 using MIROLIX.BlackMagic.DataUtility;
+using MIROLIX.IO;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -247,6 +248,16 @@ namespace Tests
 				Assert.False(ptd.Exists || config.Exists);
 				Assert.True(blam.Exists);
 			}
+		}
+
+		[Fact]
+		public void FoldersKeepTheDocumentsPlaceholderAndCompareAcrossSlashStyles()
+		{
+			var documents = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+			var folder = new Folder(documents + "/Race Files (old)/2026");
+			Assert.Equal("$(MyDocuments)/Race Files (old)/2026", folder.ToString());
+			Assert.Equal(Path.Combine(documents, "Race Files (old)", "2026"), folder.FullPath);
+			Assert.Contains(new Folder(@"data\export"), new HashSet<Folder> { new Folder("data/export") });
 		}
 
 		[Fact]

@@ -53,7 +53,7 @@ namespace MIROLIX.IO
         /// <summary>
         /// The macro pattern
         /// </summary>
-        private static readonly Regex MacroPattern = new Regex(@"^(\$\((.+)\)).*");
+        private static readonly Regex MacroPattern = new Regex(@"^(\$\((.+?)\)).*");
 
         #region Public Properties
 
@@ -87,7 +87,9 @@ namespace MIROLIX.IO
             // The first key that prefixes the path wins, and only one substitution is made.
             foreach (var pair in MacroPathMap)
             {
-                if (dirPath.StartsWith(pair.Key))
+                // The key must be followed by a separator or end the path, so a sibling folder whose
+                // name only starts with the same text is left as it is.
+                if (dirPath.StartsWith(pair.Key) && (dirPath.Length == pair.Key.Length || dirPath[pair.Key.Length] == '\\' || dirPath[pair.Key.Length] == '/'))
                 {
                     return dirPath.Replace(pair.Key, pair.Value);
                 }
@@ -115,7 +117,8 @@ namespace MIROLIX.IO
             #region Handling Macros - detects whether anything is inside of `$(____)`
             // The macro is recognized only at the start of the path. Group 1 is the whole token
             // and group 2 is the name. For example, "$(MyDocuments)\Data" gives "$(MyDocuments)"
-            // and "MyDocuments". Because .+ is greedy, a later ")" in the path widens the name.
+            // and "MyDocuments". The name ends at the first ")", so a later ")" in the path stays
+            // outside it.
             var match = MacroPattern.Match(folderPath);
             if (match.Success)
             {
@@ -180,8 +183,9 @@ namespace MIROLIX.IO
         /// <returns>A hash code for the current <see cref="T:System.Object" />.</returns>
         public override int GetHashCode()
         {
-            // The hash is taken from the stored placeholder form, not the expanded path.
-            return _macroPath != null ? _macroPath.GetHashCode() : 17;
+            // The hash is taken from the expanded path that Equals compares, so folders that are
+            // equal hash alike.
+            return ExpandPath(_macroPath).GetHashCode();
         }
 
         /// <summary>

@@ -257,9 +257,10 @@ namespace MIROLIX.BlackMagic.DataUtility
 					// time-of-day suffix still matches.
 					command.CommandText = "SELECT DISTINCT(track) FROM Races WHERE date LIKE $datePattern";
 					command.Parameters.Add(new SqliteParameter("$datePattern", raceDate.ToString("yyyy-MM-dd") + "%"));
-					var reader = command.ExecuteReader();
-					while(reader.Read()) {
-						tracks[reader.GetString(0)] = null;
+					using(var reader = command.ExecuteReader()) {
+						while(reader.Read()) {
+							tracks[reader.GetString(0)] = null;
+						}
 					}
 				}
 			}
@@ -268,9 +269,10 @@ namespace MIROLIX.BlackMagic.DataUtility
 				using(var command = m_blamDB.CreateCommand()) {
 					command.CommandText = "SELECT DISTINCT(track) FROM BMRaces WHERE date LIKE $datePattern";
 					command.Parameters.Add(new SqliteParameter("$datePattern", raceDate.ToString("yyyy-MM-dd") + "%"));
-					var reader = command.ExecuteReader();
-					while(reader.Read()) {
-						tracks[reader.GetString(0)] = null;
+					using(var reader = command.ExecuteReader()) {
+						while(reader.Read()) {
+							tracks[reader.GetString(0)] = null;
+						}
 					}
 				}
 			}
@@ -280,9 +282,10 @@ namespace MIROLIX.BlackMagic.DataUtility
 					// The ValueCapper table is compared by exact date equality, not by prefix.
 					command.CommandText = "SELECT DISTINCT(track) FROM Races WHERE date = $raceDate";
 					command.Parameters.Add(new SqliteParameter("$raceDate", raceDate.Date));
-					var reader = command.ExecuteReader();
-					while(reader.Read()) {
-						tracks[reader.GetString(0)] = null;
+					using(var reader = command.ExecuteReader()) {
+						while(reader.Read()) {
+							tracks[reader.GetString(0)] = null;
+						}
 					}
 				}
 			}
