@@ -208,6 +208,10 @@ namespace Tests
 					Next(form);
 					Views.Field<TextBox>(form, "textExtractionArchiveFile").Text = Path.Combine(world.Registry.Root, "missing", "in.zip");
 					Assert.False(Button(form, "Next >").Enabled);
+					// the folder is there, the archive is not
+					Views.Field<TextBox>(form, "textExtractionArchiveFile").Text = Path.Combine(world.Registry.Root, "in.zip");
+					Assert.False(Button(form, "Next >").Enabled);
+					File.WriteAllBytes(world.Zip, new byte[0]);
 					Views.Field<TextBox>(form, "textExtractionArchiveFile").Text = world.Zip;
 					Next(form);
 					Button(form, "< Back").PerformClick();

@@ -166,6 +166,11 @@ namespace Tests
 				Assert.Equal(new[] { "SA" }, dialog.Results.Select(r => r.Track.Abbreviation));
 				Assert.True(CredentialStore.HasCredentials);
 				Assert.Equal(DownloadWorld.Pin, CredentialStore.Password);
+				// a saved login comes back as it was typed, letters outside ASCII too
+				CredentialStore.SaveCredentials(DownloadWorld.User, "pïn" + DownloadWorld.Pin);
+				typeof(CredentialStore).TypeInitializer.Invoke(null, null);
+				Assert.Equal("pïn" + DownloadWorld.Pin, CredentialStore.Password);
+				CredentialStore.SaveCredentials(DownloadWorld.User, DownloadWorld.Pin);
 
 				File.Delete(Path.Combine(world.Target.FullName, "VSA_260102.PTD2"));
 				dialog = Dialog(world, Day);

@@ -165,6 +165,12 @@ namespace Tests
 					filters.DeleteSubKeyTree("Filters");
 				}
 				Assert.Throws<LaunchException>(() => new StartupChecker().Run());
+
+				// Resetting the preferences after a failed start cleans the folder that is there
+				// and passes over the one that is not.
+				var config = Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "ZALVARIX Config Data", "ElteBex"));
+				PTDSettings.ResetPtdPreferences();
+				Assert.False(Directory.Exists(config.FullName));
 			}
 		}
 
@@ -265,6 +271,11 @@ namespace Tests
 				Assert.True(fit.Checked);
 				var fitted = board.Zoom;
 				Assert.NotEqual(0.8f, fitted);
+				// Leaving the box unchanged keeps the fit.
+				Views.Call(window.Form, "CacheZoomBoxText", box, EventArgs.Empty);
+				Views.Call(window.Form, "ApplyZoomFromTextBox", box, EventArgs.Empty);
+				Assert.True(fit.Checked);
+				Assert.Equal(fitted, board.Zoom);
 				fit.PerformClick();
 				Assert.False(fit.Checked);
 				Assert.Equal(fitted, board.Zoom);
@@ -296,6 +307,17 @@ namespace Tests
 				});
 				Assert.Equal(new[] { "Print" }, seen);
 				Assert.Equal(string.Format("Selections for Aqueduct Race 1, {0:d}", MainWindow.Today), document);
+
+				// With no race selected there is no current race to print, and all races take
+				// the date of the races listed.
+				window.Races.SelectedIndex = -1;
+				Assert.Empty(MainWindow.Answering(() => window.Click("printCurrentRaceMenuItem"), form => form.Close()));
+				seen = MainWindow.Answering(() => window.Click("printAllRacesMenuItem"), form => {
+					document = dialog.Document.DocumentName;
+					MainWindow.Press(form, DialogResult.Cancel);
+				});
+				Assert.Equal(new[] { "Print" }, seen);
+				Assert.Equal(string.Format("All Races, {0:d}", MainWindow.Today), document);
 			}
 		}
 
@@ -311,6 +333,15 @@ namespace Tests
 				var notes = window.Field<RaceNotesDialog>("raceNotesDialog");
 				Assert.True(notes.Visible && !notes.Modal);
 				Views.Field<TextBox>(notes, "notesEditTB").Text = "watch the rail";
+				// A click on the '#' header leaves the rows in the race's order, so a remark
+				// reaches the horse of its row.
+				var horses = Views.Field<DataGridView>(notes, "horsesDGV");
+				for(int i = 0; i < 2; i++) {
+					Views.Call(horses, "OnColumnHeaderMouseClick", new DataGridViewCellMouseEventArgs(0, -1, 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)));
+				}
+				var name = (string)horses.Rows[0].Cells[1].Value;
+				horses.Rows[0].Cells[2].Value = "fast";
+				Assert.Equal("fast", race.Horses[name].Remarks);
 				notes.Close();
 				Assert.Equal("watch the rail", race.Title);
 

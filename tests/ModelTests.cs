@@ -73,6 +73,7 @@ namespace Tests
 			Assert.Equal("6f", race.RaceDistance.ToString());
 			Assert.Equal("TURF", race.Surface.ToString());
 			Assert.Equal("3yo", race.AgeLimits.ToString());
+			Assert.Equal("Allowance conditions", race.Conditions);
 			Assert.Equal(Ages.ThreeYearOlds, AgeRestrictions.FromLimits(race.AgeLimits));
 			Assert.True(race.IsEnabled);
 			Assert.Same(race, horse.Race);
@@ -93,12 +94,30 @@ namespace Tests
 			Assert.Equal("2.50*", line.Betting.ToString());
 			Assert.Equal("5-2", line.Betting.ToDisplayString());
 			Assert.Equal(2, MIROLIX.Common.Types.Position.ToInt32(line.FinishPosition));
+			Assert.Equal(5, line.ForeignTrackRaceNumber);
 
 			Workout work = horse.Workouts[0];
 			Assert.Equal("4f", work.Distance.ToShortString());
 			Assert.Equal(48.2m, work.Time.Seconds);
 			Assert.Equal("Gate ", work.Flags);
 			Assert.True(work.OnTrainingTrack);
+
+			// a timed-only workout has no distance
+			var timed = Records.Workout("Bold Runner");
+			timed[6] = "";
+			Assert.Equal(0, factory.CreateWorkout(Records.Format, timed).Distance.Feet);
+		}
+
+		[Fact]
+		public void CodesClassifyRacesAndValuesCompareWithNothing()
+		{
+			Assert.True(new RaceType("ALW").IsAllowance);
+			Assert.False(new RaceType("CL").IsAllowance);
+			Assert.True(new RaceType("MCL").IsClaiming);
+			Assert.False(new RaceType("MSW").IsClaiming);
+			Assert.False(new TrackCondition("ft").Equals(null));
+			Assert.False(new Person("J Rider").Equals(null));
+			Assert.Equal("10-3-2-1(30%)", new SummaryStats(10, 3, 2, 1).ToString());
 		}
 
 		[Fact]
@@ -259,6 +278,10 @@ namespace Tests
 			Assert.Equal(new[] { "fresh" }, map.Keys.ToArray());
 			Assert.Single(map);
 			Assert.Same(fresh, map["fresh"]);
+			// a live value takes the place of an expired one
+			var renewed = new Entry();
+			map.Add("stale", renewed);
+			Assert.Same(renewed, map["stale"]);
 		}
 
 		[Fact]

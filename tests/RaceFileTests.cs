@@ -152,8 +152,8 @@ namespace Tests
 				string Export(string name) { return Path.Combine(world.ExportDir, name); }
 				var bullets = Lines(Export("bd_AQU_20260102.dat"));
 				Assert.All(bullets, l => Assert.Equal(24, l.Length));
-				Assert.StartsWith("Eastern,-500", bullets[0][21]);
-				Assert.StartsWith("Pacific,-800", Lines(Export("bd_SA0_20260102.dat"))[0][21]);
+				Assert.Equal(new[] { "Eastern", "-500", "b23" }, bullets[0].Skip(21));
+				Assert.Equal(new[] { "Pacific", "-800", "b23" }, Lines(Export("bd_SA0_20260102.dat"))[0].Skip(21));
 				Assert.All(Lines(Export("fts_AQU_20260102.dat")), l => Assert.Equal(10, l.Length));
 				Assert.All(Lines(Export("su_AQU_20260102.dat")), l => Assert.Equal(6, l.Length));
 

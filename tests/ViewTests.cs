@@ -98,6 +98,9 @@ namespace Tests
 				}
 				var grid = Views.Field<DataGridView>(list, "m_raceDataGrid");
 				Assert.Equal(3, grid.Rows.Count);
+				// selecting a race raises no notes click
+				int marked = 0;
+				list.ZRaceClicked += (s, e) => marked++;
 				list.SelectedIndex = 1;
 				Assert.Same(races[1], list.SelectedItem);
 
@@ -120,8 +123,6 @@ namespace Tests
 				Assert.False(races[1].IsEnabled);
 				Assert.True(races[0].IsEnabled);
 
-				int marked = 0;
-				list.ZRaceClicked += (s, e) => marked++;
 				Click(list, new Point(5, rowTop + 21), "OnZRaceCellClick", 0, 1);
 				Assert.Equal(0, marked);
 				races[1].Horses["Iron Gate"].Remarks = "stalks";
@@ -166,6 +167,27 @@ namespace Tests
 			horse.IsScratched = true;
 			view.RecalculateLayout();
 			Assert.Equal(0f, view.GetSize(measurer).Height);
+
+			// A scratched horse's line after a long layoff leaves the origin where it was.
+			// (The company line is fitted by a hidden layout; it stays off.)
+			var settings = HorseListView.DefaultSettings;
+			int layoff = settings.Layoff, longLayoff = settings.LongLayoff;
+			bool companyLine = settings.ShowCompanyLine;
+			settings.Layoff = settings.LongLayoff = -100000;
+			settings.ShowCompanyLine = false;
+			try {
+				var row = new PastPerformanceRow(horse, 0);
+				using(var bitmap = new Bitmap(100, 100))
+				using(var g = Graphics.FromImage(bitmap)) {
+					row.Draw(new PrintElement.PrintContext(g, false));
+					Assert.Equal(0f, g.Transform.OffsetY);
+				}
+			}
+			finally {
+				settings.Layoff = layoff;
+				settings.LongLayoff = longLayoff;
+				settings.ShowCompanyLine = companyLine;
+			}
 		}
 
 		[Fact]
@@ -248,6 +270,21 @@ namespace Tests
 				sheets.LoadRaces(races);
 				Assert.Equal(3, Printed(document, sheets.Print));
 			}
+		}
+
+		[Fact]
+		public void ASpeedChartFollowsTheHorsesTakenOutAndPutBack()
+		{
+			var sheet = new RaceSheet(Views.Sample()[0]);
+			var measurer = PrintElement.TextMeasurer.Default;
+			float height = sheet.GetSize(measurer).Height;
+			var byScore = Views.Field<HorseCollection>(sheet, "byScore");
+			var top = byScore[0];
+			sheet.SetHorseIncluded(top, false);
+			Assert.True(sheet.GetSize(measurer).Height < height);
+			sheet.SetHorseIncluded(top, true);
+			Assert.Equal(height, sheet.GetSize(measurer).Height);
+			Assert.Same(top, byScore[0]);
 		}
 
 		[Fact]

@@ -367,9 +367,9 @@ namespace App.Printing
                 info = new FileInfo(extractArchive);
             }
 
-            // Make sure that an archive file has been named and is valid.
+            // Make sure that an archive file has been named and exists.
             extractionArgumentPage.AllowMoveNext = extractArchive.Length > 0 &&
-              info != null && info.Directory != null && info.Directory.Exists;
+              info != null && info.Exists;
         }
 
         /// <summary>
@@ -724,12 +724,11 @@ namespace App.Printing
 
                 try
                 {
-                    // Only IOException is caught. Other exceptions from File.Delete, such as
-                    // UnauthorizedAccessException, leave this loop and stop the purge at that
-                    // file.
+                    // A file that is in use, read-only or denied is skipped, and reported when
+                    // messages are shown.
                     File.Delete(file);
                 }
-                catch (IOException)
+                catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
                 {
                     if (displayMessages)
                     {

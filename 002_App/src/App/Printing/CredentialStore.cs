@@ -44,7 +44,7 @@ namespace App.Printing
                 ICryptoTransform tdDecryptor = tdcrypt.CreateDecryptor();
 
                 byte[] decryptedBytes = tdDecryptor.TransformFinalBlock(secureCredentials, 0, secureCredentials.Length);
-                string credentials = new System.Text.ASCIIEncoding().GetString(decryptedBytes);
+                string credentials = System.Text.Encoding.UTF8.GetString(decryptedBytes);
                 int ii = credentials.IndexOf('|');
                 if (ii >= 0)
                 {
@@ -77,7 +77,7 @@ namespace App.Printing
         static public void SaveCredentials( string username, string password )
         {
             string concatenated = String.Format("{0}|{1}", username, password);
-            byte[] concatenatedBytes = System.Text.Encoding.ASCII.GetBytes(concatenated);
+            byte[] concatenatedBytes = System.Text.Encoding.UTF8.GetBytes(concatenated);
 
             TripleDESCryptoServiceProvider tdcrypt = new TripleDESCryptoServiceProvider();
             tdcrypt.Key = _Key;

@@ -118,7 +118,8 @@ namespace App.Printing
                 // Reset so that a repeated Print starts again at the first page.
                 currentPage = 0;
                 // Attached for each Print and detached after the last page, so handlers do not
-                // pile up.
+                // pile up; one left by a Print that failed is detached first.
+                printDocument.PrintPage -= new PrintPageEventHandler(OnPrintPage);
                 printDocument.PrintPage += new PrintPageEventHandler(OnPrintPage);
                 printDocument.Print();
             }

@@ -142,8 +142,10 @@ namespace App.Printing {
     private void printCurrentRaceMenuItem_Click(object sender, EventArgs e) {
       System.Windows.Forms.Application.DoEvents();
       Race race = vlvRaceLines.SelectedItem;
-      // A selected race is required here. With no selection, race is null and building the title
-      // throws.
+      // A selected race is required here. With no selection there is no current race to print.
+      if (race == null) {
+        return;
+      }
       string reportName = String.Format(Resources.PriteRenFirstRacePrintTitle, race.Track.FullName, race.RaceNumber, race.Date);
       RaceCollection reportRaces = new RaceCollection();
       reportRaces.Add(race);
@@ -152,9 +154,9 @@ namespace App.Printing {
 
     private void printSelectedRacesMenuItem_Click(object sender, EventArgs e) {
       System.Windows.Forms.Application.DoEvents();
-      Race race = vlvRaceLines.SelectedItem;
-      // The selected race only supplies the date for the title. The printed set is every listed
-      // race that is enabled.
+      Race race = vlvRaceLines.SelectedItem ?? vlvRaceLines.ListedItems[0];
+      // The selected race, or with none the first listed one, only supplies the date for the
+      // title. The printed set is every listed race that is enabled.
       string reportName = String.Format(Resources.BestBetsPrintTitle, race.Date);
       RaceCollection races = GetListedRaces();
       RaceCollection reportRaces = new RaceCollection();
@@ -167,9 +169,9 @@ namespace App.Printing {
     }
 
     private void printAllRacesMenuItem_Click(object sender, EventArgs e) {
-      // Like the other print handlers, this needs a selected race for the title date, even though
-      // all listed races are printed.
-      Race race = vlvRaceLines.SelectedItem;
+      // Like the other print handlers, this takes the title date from the selected race, or with
+      // none from the first listed one; all listed races are printed.
+      Race race = vlvRaceLines.SelectedItem ?? vlvRaceLines.ListedItems[0];
       string reportName = String.Format(Resources.PriteRenCardsPrintTitle, race.Date);
       RaceCollection reportRaces = GetListedRaces();
       PrintNonContenders(reportRaces, reportName);
@@ -437,16 +439,17 @@ namespace App.Printing {
     private void ApplyZoomFromTextBox(object sender, EventArgs e) {
       // The zoom is applied only when the text differs from the value cached when the box gained
       // focus.
-      if (this.Text != statusText) {
+      if (toolbarFilterTextBox.Text != statusText) {
         string search = Resources.PressLineNumbers;
         toolbarClearFiltersButton.Checked = false;
         if (Regex.IsMatch(toolbarFilterTextBox.Text, search)) {
           // The text is split on the resource pattern, and the part after the first match is read
-          // as a number and divided by 100. Example: a part of "150" gives 1.5.
+          // as a number and divided by 100. Example: a part of "150" gives 1.5. The cap of 1600 %
+          // is 16 once divided.
           string[] strSides = Regex.Split(toolbarFilterTextBox.Text, search);
           float sideRatio = float.Parse(strSides[1]) / 100f;
-          if (sideRatio > 1600f) {
-            sideRatio = 1600f;
+          if (sideRatio > 16f) {
+            sideRatio = 16f;
           }
           ApplyPercentage(sideRatio);
         }

@@ -251,9 +251,9 @@ namespace App.Printing {
 				statStatusProgressBar.Visible = false;
 				this.statusLabel.Text = string.Format(StringResources.Lookup("FilteredSomething"),
 					vlvRaceLines.ListedItems.Count);
-				// Both buttons share one condition, enabled only while the selection is not the
-				// last listed race.
-				this.tsbPreviousRace.Enabled = this.tsbNextRace.Enabled = vlvRaceLines.SelectedIndex < vlvRaceLines.ListedItems.Count - 1;
+				// Previous is enabled past the first listed race, Next before the last one.
+				this.tsbPreviousRace.Enabled = vlvRaceLines.SelectedIndex > 0;
+				this.tsbNextRace.Enabled = vlvRaceLines.SelectedIndex < vlvRaceLines.ListedItems.Count - 1;
 				this.Cursor = Cursors.Default;
 				Application.DoEvents();
 			}

@@ -357,6 +357,8 @@
         /// </summary>
         private void OnFileDragEnter(object sender, DragEventArgs e)
         {
+            // A drag that holds no files is refused, whatever an earlier drag decided.
+            dropAllowed = false;
             if (e.Data.GetDataPresent(DataFormats.FileDrop))
             {
                 foreach (string file in (e.Data.GetData(DataFormats.FileDrop) as string[]))

@@ -301,8 +301,9 @@ namespace App.Printing
             }
 
             // Moves the origin back up by the 0.25 that DrawSeparatorLine shifts it down for a
-            // long layoff. This keeps the next element aligned with the page.
-            if ( display_second_race_layoff_indicator )
+            // long layoff, under the same conditions. This keeps the next element aligned with
+            // the page.
+            if ( display_averages && !this.mHorse.IsScratched && display_second_race_layoff_indicator )
 	            e.TranslateTransform( 0, -0.25f );
             
 		    e.ForeColor = saved_fore_color;

@@ -235,7 +235,7 @@ namespace App.Printing {
 					Single rectWidthMirrored = pageOrigin.Right - rect.Left + rect.Width;
 					Single rectLeftMirrored = pageOrigin.Right - rectWidthMirrored;
 					Single dx = ((PrintZoom.ToFloat(PrintZoom) - 1f) * rectLeftMirrored);
-					rcWrite = new RectangleF(rect.Left / PrintZoom.ToFloat(PrintZoom), rect.Top, (rect.Width - dx) / PrintZoom.ToFloat(PrintZoom), rect.Bottom);
+					rcWrite = new RectangleF(rect.Left / PrintZoom.ToFloat(PrintZoom), rect.Top, (rect.Width - dx) / PrintZoom.ToFloat(PrintZoom), rect.Height);
 				} else {
 					// Scale left and width to compensate for print zoom
 					Single dx = ((PrintZoom.ToFloat(PrintZoom) - 1f) * rect.Left);

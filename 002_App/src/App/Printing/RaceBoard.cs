@@ -145,8 +145,10 @@ namespace App.Printing {
 
 			// Recalculate
 			_drawableItems.RecalculateLayout();
-			// This recomputes the fit-to-width zoom, when active, and the scroll range for the new
-			// layout.
+			// The scroll range and the screen follow the new layout at any zoom; this then
+			// recomputes the fit-to-width zoom, when active.
+			CalculateAutoScroll();
+			Refresh();
 			OnSizeChanged(EventArgs.Empty);
 		}
 
@@ -375,7 +377,9 @@ namespace App.Printing {
 				}
 				else {
 					// Calculate new scroll position
-					int drawIndex = index + 1;	// Offet by one for race name
+					// The horse's own item, wherever the sort order and the first-time-out header
+					// put it among the drawn items.
+					int drawIndex = Array.FindIndex(_drawableItems.Items, item => item is HorseListView && ((HorseListView)item).Horse == horse);
 					PointF loc = _drawableItems.GetItemLocation(drawIndex);
 
 					#region Convert it to device units
@@ -390,6 +394,7 @@ namespace App.Printing {
 					loc = new PointF(loc.X * _zoomFactor, loc.Y * _zoomFactor);
 					PointF[] mirolix = new PointF[] { loc };
 					graphics.TransformPoints(CoordinateSpace.Device, CoordinateSpace.Page, mirolix);
+					graphics.Dispose();
 
 					#endregion
 
@@ -450,6 +455,7 @@ namespace App.Printing {
 					// The zoom is applied as a world transform, so the items draw in unzoomed
 					// millimetres and still appear scaled.
 					e.Graphics.Transform = m;
+					m.Dispose();
 
 					// Convert the locations in MM units into device units
 					PointF[] mirolix = new PointF[] { clipTopLeft, clipSize, topLeft };
@@ -524,6 +530,7 @@ namespace App.Printing {
 				// Everything is being drawn in MM, so we need to scale to correct units
 				g.PageUnit = GraphicsUnit.Millimeter;
 				g.TransformPoints(CoordinateSpace.Device, CoordinateSpace.Page, mirolix);
+				g.Dispose();
 
 				// Recalculate zoom factor
 				_zoomFactor = (ClientSize.Width - 2) / (float)Math.Ceiling(mirolix[0].X);
@@ -801,6 +808,7 @@ namespace App.Printing {
 				Graphics g = CreateGraphics();
 				g.PageUnit = GraphicsUnit.Millimeter;
 				g.TransformPoints(CoordinateSpace.Device, CoordinateSpace.Page, mirolix);
+				g.Dispose();
 
 				#endregion
 
@@ -827,6 +835,7 @@ namespace App.Printing {
 			g.PageUnit = GraphicsUnit.Millimeter;
 
 			g.TransformPoints(CoordinateSpace.Page, CoordinateSpace.Device, mirolix);
+			g.Dispose();
 
 			// The pixel point, shifted by the scroll offset, is converted to millimetres and
 			// divided by zoom. The result is in the same unzoomed canvas units the items were laid

@@ -269,13 +269,13 @@ namespace App.Printing
                 // Everything before field 21 is kept, including the separator after field 20.
                 sb.Append(line.Substring(0, index));
                 sb.AppendFormat(
-                    "{0},{1}",
+                    "{0}|{1}|",
                     TimeZone,
                     tzOffset
                     );
 
-                // The new values are written as "zone,offset" with no separator before field 23,
-                // which starts at indexes[23].
+                // The zone and offset are fields 21 and 22, each followed by its separator, and
+                // field 23 starts at indexes[23].
                 index = indexes[23];
                 sb.AppendLine(line.Substring(index));
 

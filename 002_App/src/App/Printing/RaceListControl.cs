@@ -489,6 +489,7 @@ namespace App.Printing
                     {
                         e.Graphics.DrawImage(this.m_star, new Point(arrowRX + arrowSizeRight.Width + 2, this.m_currentTrackSortRect.Top + (this.m_currentTrackSortRect.Height - this.m_star.Height) / 2));
                     }
+                    arrowFont.Dispose();
                 }
                 e.Handled = true;
             }

@@ -290,6 +290,7 @@ namespace App.Printing
             // 
             pgmNumColumn.HeaderText = "#";
             pgmNumColumn.Name = "pgmNumColumn";
+            pgmNumColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             pgmNumColumn.Width = 25;
             // 
             // horseNameColumn

@@ -57,6 +57,7 @@ namespace App.Printing
                 Graphics gfx = this.CreateGraphics();
                 gfx.PageUnit = GraphicsUnit.Millimeter;
                 gfx.TransformPoints(System.Drawing.Drawing2D.CoordinateSpace.Device, System.Drawing.Drawing2D.CoordinateSpace.Page, mirolix);
+                gfx.Dispose();
                 this.ClientSize = new Size(ClientSize.Width, 146
                     + (int)((mirolix[0].Y) * (_prevRacePrinter.HorseCount - 3)));
             }

@@ -40,7 +40,8 @@ namespace App.Printing
 				cardPrinter.AddPrintableItem(raceCard);
 
 				// Notes are printed only when enabled in settings and when the race has a title.
-				// They are added only when the notes card does not fit on one page.
+				// They are added only when the card has something to show: FitsOnOnePage is true
+				// only for a card that measured no title and no horse remarks.
 				if (Settings.Default.PrintRaceNotes && race.HasTitleAnywhere)
 				{
 					RaceCard notesCard = new RaceCard(race);

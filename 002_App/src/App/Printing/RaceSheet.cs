@@ -18,6 +18,7 @@ namespace App.Printing
         HorseCollection byFinalSpeed;
         HorseCollection byOppDegree;
         HorseCollection byScore;
+        Race race;
         SizeF sheetSize = SizeF.Empty;
         bool showRaceHeader = false;
         const double DistancePenalty = 7.5;
@@ -26,6 +27,7 @@ namespace App.Printing
 
         public RaceSheet(Race race)
         {
+            this.race = race;
             byTopSpeed = race.Horses.Copy();
             byTopSpeed.RemoveScratched();
             byBestSpeed = race.Horses.Copy();
@@ -39,7 +41,7 @@ namespace App.Printing
             CalculateAverages(race);
             // The height is a 22 mm heading band plus one 4 mm row per counted runner. For
             // example, 8 runners give 22 + 32 = 54. Draw places rows at 22 + 4·I, so these two
-            // must stay in step.
+            // must stay in step; SetHorseIncluded sets it again.
             sheetSize = new SizeF(PrintPage.ScreenDpi, (22F + 4F * HorseCount));
         }
         private void CalculateAverages(Race race)
@@ -138,10 +140,11 @@ namespace App.Printing
                 byFinalSpeed.Remove(horse);
                 byOppDegree.Remove(horse);
                 byScore.Remove(horse);
-                // Removing a horse changes who holds the top three places, so points are
-                // recomputed here. Adding calls no reranking.
-                RankHorses();
             }
+            // Adding or removing a horse changes who holds the top three places and the number
+            // of rows, so the columns, points and height are recomputed here.
+            RankHorses();
+            sheetSize = new SizeF(PrintPage.ScreenDpi, (22F + 4F * HorseCount));
         }
         static RatingAverages GetAverages(Horse horse)
         {
@@ -570,9 +573,9 @@ namespace App.Printing
                 using (Font headerFont = new Font(fontName, 3.75F, FontStyle.Regular, GraphicsUnit.Millimeter))
                 {
 
-                    // The header reads the race from the first scored runner, so it needs at least
-                    // one unscratched, included horse.
-                    MIROLIX.Common.Types.Race race = this.byScore[0].Race;
+                    // The header reads the race the sheet was made for, so it prints when every
+                    // runner is scratched or excluded too.
+                    MIROLIX.Common.Types.Race race = this.race;
                     //Track and Race date
                     e.DrawString(String.Format("{0} {1}", race.Track.Abbreviation, (DateTime)race.Date), headerFont,
                         new PointF(bounds.Left + 2, bounds.Top + 3.5F)); //Left

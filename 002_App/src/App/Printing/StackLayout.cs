@@ -147,9 +147,10 @@ namespace App.Printing
 
         public void RecalculateLayout()
         {
-            // Clearing first makes GetNewItemBounds stack from the top again. Nested layouts are
-            // rebuilt before they are measured.
+            // Clearing first makes GetNewItemBounds stack from the top again, and the width is
+            // measured anew. Nested layouts are rebuilt before they are measured.
             ItemBounds.Clear();
+            ContentWidth = 0;
             RectangleF rcPrev = RectangleF.Empty;
             foreach( PrintElement item in Children )
             {

@@ -162,8 +162,8 @@ namespace MIROLIX.ElteBex
 		}
 
 		/// <summary>
-		/// GetDirectories throws if the parent folder does not exist, so a missing parent aborts
-		/// the reset.
+		/// A parent folder that does not exist has no directories, so the reset goes on with the
+		/// other one.
 		/// </summary>
 		private static IEnumerable<DirectoryInfo> EnumerateDirectories(DirectoryInfo info, string searchPattern, SearchOption searchOption)
 		{
@@ -175,7 +175,7 @@ namespace MIROLIX.ElteBex
 			{
 				throw new ArgumentOutOfRangeException("searchOption", "searchOption must be a valid SearchOption value");
 			}
-			return info.GetDirectories(searchPattern, searchOption);
+			return info.Exists ? info.GetDirectories(searchPattern, searchOption) : new DirectoryInfo[0];
 		}
 	}
 }

@@ -96,12 +96,14 @@ namespace MIROLIX.Common.Data
         #region IDictionary<TKey, TValue>
         /// <summary>
         /// Expired values are dropped without notice, so ContainsKey can be false right after Add.
-        /// A duplicate key that is still live throws, even if the stored entry has expired.
+        /// A key whose stored entry is still live throws; an expired stored entry is replaced.
         /// </summary>
         public void Add(TKey key, TValue value)
         {
             if (!value.IsExpired)
             {
+                if (!ContainsKey(key))
+                    m_map.Remove(key);
                 m_map.Add(key, value);
             }
         }

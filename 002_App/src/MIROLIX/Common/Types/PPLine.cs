@@ -9,8 +9,8 @@ namespace MIROLIX.Common.Types
 {
 	/// <summary>
 	/// One past-performance line, with every value kept in m_values under keys from StringTable.
-	/// The constructor stores every key that a getter below reads, except the one read by
-	/// ForeignTrackRaceNumber, so the other casts find a value of the expected type.
+	/// The constructor stores every key that a getter below reads, so the casts find a value of
+	/// the expected type.
 	/// </summary>
 	public class PPLine : HRBaseObject
 	{
@@ -58,7 +58,9 @@ namespace MIROLIX.Common.Types
 
 			Track track = Track.Parse( fields[5].Trim() );
 			m_values[StringTable.Get( 36558 )] = track;
+			// The race number is stored under two keys, as the rank and the variant are.
 			m_values[StringTable.Get( 36569 )] = short.Parse( fields[6] );
+			m_values[StringTable.Get( 37368 )] = m_values[StringTable.Get( 36569 )];
 			m_values[StringTable.Get( 12667 )] = new TrackCondition( fields[12] );
 
 			// The exact-distance flag comes from a separate yes field, not from the distance value

@@ -175,12 +175,11 @@ namespace MIROLIX.Common.Types
         }
 
         /// <summary>
-        /// Hash stays reference-based while Equals compares contents, so equal collections can hash
-        /// differently in a Hashtable or Dictionary.
+        /// Hashes the line count, which Equals compares first, so equal collections hash alike.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return this.Count;
         }
     }
 }

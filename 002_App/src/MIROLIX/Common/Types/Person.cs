@@ -162,9 +162,9 @@ namespace MIROLIX.Common.Types{
 		/// 	<c>true</c> if [is equal to] [the specified obj]; otherwise, <c>false</c>.
 		/// </returns>
 		public override bool Equals(object obj){
-			// A null argument throws here rather than returning false; a string compares directly
-			// with the raw name, so Equals can be true between a Person and a string.
-			if ((obj.GetType() != typeof(Person)) && (obj.GetType() != typeof(String))){
+			// A null argument is neither and gives false; a string compares directly with the raw
+			// name, so Equals can be true between a Person and a string.
+			if (!(obj is Person) && !(obj is String)){
 				return false;
 			}
 			return mName.Equals(obj.ToString());

@@ -96,9 +96,8 @@ namespace MIROLIX.Common.Types
 		{
 			get
 			{
-				// Everything conditioned also reports as claiming, so every "M..." code is
-				// claiming here.
-				return IsConditioned || Value == "CL";
+				// The claiming codes: maiden claiming ("M", "MCL") and claiming ("CL").
+				return Value == "M" || Value == "MCL" || Value == "CL";
 			}
 		}
 
@@ -121,7 +120,7 @@ namespace MIROLIX.Common.Types
 		{
 			get
 			{
-				return Value == "MCL" || Value == "CL";
+				return Value == "ALW" || Value == "AOC";
 			}
 		}
 
@@ -366,9 +365,9 @@ namespace MIROLIX.Common.Types
 		public override string ToString()
 		{
 			object[] args = new object[]{Starts, Wins, Places, Shows, WinPercentage}; 
-			// For example, 10 starts, 3 wins, 2 places and 1 show print as "10-3-2-1(0.3%)",
-			// because the fraction is printed unscaled.
-			return string.Format("{0}-{1}-{2}-{3}({4}%)", args);
+			// The fraction is printed as a percent: 10 starts, 3 wins, 2 places and 1 show print
+			// as "10-3-2-1(30%)".
+			return string.Format("{0}-{1}-{2}-{3}({4:0%})", args);
 		}
 	}
 }

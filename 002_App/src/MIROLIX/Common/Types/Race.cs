@@ -196,7 +196,7 @@ namespace MIROLIX.Common.Types
 
 		public string Conditions
 		{
-			get { return (string)m_values[RaceProperties.COUNTRY_OF_ORIGIN]; }
+			get { return (string)m_values[RaceProperties.RACE_CONDITIONS]; }
 		}
 
 		public string Grade

@@ -73,9 +73,9 @@ namespace MIROLIX.Common.Types
 
                 if (node.Attributes["utcoffset"] != null)
                 {
-                    // utcoffset is parsed with the current culture, so the decimal separator
-                    // depends on the machine settings.
-                    m_utcOffset = double.Parse(node.Attributes["utcoffset"].Value);
+                    // utcoffset is written with a '.' decimal separator, whatever the machine's
+                    // culture.
+                    m_utcOffset = double.Parse(node.Attributes["utcoffset"].Value, System.Globalization.CultureInfo.InvariantCulture);
                 }
 
                 if (node.Attributes["daylightsavingtime"] != null)

@@ -99,11 +99,11 @@ namespace MIROLIX.Common.Types
 
 		public override bool Equals(object obj)
 		{
-			if (obj.GetType() == typeof(TrackCondition))
+			if (obj is TrackCondition)
 			{
 				return this == (TrackCondition)obj;
 			}
-			else if (obj.GetType() == typeof(string))
+			else if (obj is string)
 			{
 				// A plain code string matches when exactly equal to Code.
 				return _Code == (string)obj;

@@ -96,11 +96,10 @@ namespace MIROLIX.Common.Types
 
 			this.m_values[ "Track"         ] = track;
 			
-			// A blank distance becomes "TM", which int.Parse rejects, so an empty field throws
-			// FormatException.
+			// A blank distance, as in a timed-only workout, becomes 0.
 			s = result[6];						
 			if ( s.Length == 0 )
-				s = "TM";
+				s = "0";
 
 			this.m_values[ "Distance"      ] = new Distance              (  int.Parse( s ) );
 			this.m_values[ "TrackCondition"] = new TrackCondition        ( result[10] );
