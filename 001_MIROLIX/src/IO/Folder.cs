@@ -80,8 +80,6 @@ namespace MIROLIX.IO
         /// <returns>System.String.</returns>
         public static string MacroizePath(string dirPath)
         {
-            var result = dirPath;
-
             #region Macroize `$(MyDocuments)`
 
             // The first key that prefixes the path wins, and only one substitution is made.
@@ -96,7 +94,7 @@ namespace MIROLIX.IO
             }
 
             #endregion //Macroize `$(MyDocuments)`
-            return result;
+            return dirPath;
         }
 
         /// <summary>
@@ -122,13 +120,13 @@ namespace MIROLIX.IO
             var match = MacroPattern.Match(folderPath);
             if (match.Success)
             {
-                var result = match.Groups[2].Value;
+                var macroName = match.Groups[2].Value;
                 try
                 {
                     // The text inside $( ) must name a SpecialFolder member, matched without
                     // regard to case. An unknown name throws, the exception is swallowed, and the
                     // macro text stays as it is, though separators are still normalized below.
-                    var environmentFolder = (Environment.SpecialFolder)Enum.Parse(typeof(Environment.SpecialFolder), result, true);
+                    var environmentFolder = (Environment.SpecialFolder)Enum.Parse(typeof(Environment.SpecialFolder), macroName, true);
                     folder = folderPath.Replace(match.Groups[1].Value, Environment.GetFolderPath(environmentFolder));
                 }
                 catch (Exception) { }
@@ -166,15 +164,15 @@ namespace MIROLIX.IO
         /// <returns><c>true</c> if the specified <see cref="object" /> is equal to this instance; otherwise, <c>false</c>.</returns>
         public override bool Equals(object obj)
         {
-            var uri = obj as Folder;
-            if (uri == null)
+            var folder = obj as Folder;
+            if (folder == null)
             {
-                var uriString = obj as string;
+                var path = obj as string;
                 // Anything that is neither a Folder nor a string becomes null here, which expands
                 // to an empty string.
-                return ExpandPath(_macroPath) == ExpandPath(uriString);
+                return ExpandPath(_macroPath) == ExpandPath(path);
             }
-            return ExpandPath(_macroPath) == ExpandPath(uri._macroPath);
+            return ExpandPath(_macroPath) == ExpandPath(folder._macroPath);
         }
 
         /// <summary>

@@ -27,8 +27,8 @@ namespace MIROLIX.BlackMagic.DataUtility
 		bool ptdOptionsVisible;
 		bool blamOptionsVisible;
 		bool vcOptionsVisible;
-		readonly List<string> PTD2FilesDirectory = new List<string>();
-		readonly List<string> ExportedFilesDirectory = new List<string>();
+		readonly List<string> PTD2FilesDirectories = new List<string>();
+		readonly List<string> ExportedFilesDirectories = new List<string>();
 
 		public DataUtility()
 		{
@@ -124,28 +124,28 @@ namespace MIROLIX.BlackMagic.DataUtility
 		void FindDataDirectories()
 		{
 			var appDataPath = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
-			var file = Path.Combine(appDataPath, "VallaLio", "ValueCapper", "Config", "folders.settings");
+			var file = Path.Combine(appDataPath, AppDataCompanyFolder, AppDataValueCapperFolder, "Config", "folders.settings");
 			// When the settings file exists it replaces the default document folders. The registry
 			// values below are added in either case, so the lists may hold several, empty or null
 			// entries.
 			if(File.Exists(file)) {
 				var json = JObject.Parse(File.ReadAllText(file));
-				PTD2FilesDirectory.Add((string)json.SelectToken("Providers.PTD.Archive"));
-				ExportedFilesDirectory.Add((string)json.SelectToken("Providers.PTD.Export"));
+				PTD2FilesDirectories.Add((string)json.SelectToken("Providers.PTD.Archive"));
+				ExportedFilesDirectories.Add((string)json.SelectToken("Providers.PTD.Export"));
 			} else {
 				var documents = new Folder("$(MyDocuments)/ElteBex Files/Data Files");
 				var exports = new Folder("$(MyDocuments)/ElteBex Files/Exported Data");
-				PTD2FilesDirectory.Add(documents.FullPath);
-				ExportedFilesDirectory.Add(exports.FullPath);
+				PTD2FilesDirectories.Add(documents.FullPath);
+				ExportedFilesDirectories.Add(exports.FullPath);
 			}
 			RegistryKey hKey = Registry.CurrentUser.OpenSubKey(@"Software\VallaLio\ElteBex");
 			if(hKey != null) {
-				PTD2FilesDirectory.Add(hKey.GetValue("DataDirectory", string.Empty) as string);
+				PTD2FilesDirectories.Add(hKey.GetValue("DataDirectory", string.Empty) as string);
 				hKey.Close();
 			}
 			hKey = Registry.CurrentUser.OpenSubKey(@"Software\VallaLio\Common");
 			if(hKey != null) {
-				ExportedFilesDirectory.Add(hKey.GetValue("ExportedDataDirectory", string.Empty) as string);
+				ExportedFilesDirectories.Add(hKey.GetValue("ExportedDataDirectory", string.Empty) as string);
 				hKey.Close();
 			}
 		}
@@ -290,7 +290,7 @@ namespace MIROLIX.BlackMagic.DataUtility
 				}
 			}
 
-			foreach(var d in PTD2FilesDirectory) {
+			foreach(var d in PTD2FilesDirectories) {
 				if(!Directory.Exists(d)) {
 					continue;
 				}
@@ -300,29 +300,29 @@ namespace MIROLIX.BlackMagic.DataUtility
 					// PTD2 names are "V", a three-character track slot, then yyMMdd. A two-letter
 					// track fills the slot with a trailing '_'. For example, "VXY_" plus the date
 					// gives "XY".
-					var iName = file.Name.Substring(1, 3);
-					if(iName[2] == '_') {
-						iName = iName.Substring(0, 2);
+					var trackName = file.Name.Substring(1, 3);
+					if(trackName[2] == '_') {
+						trackName = trackName.Substring(0, 2);
 					}
-					tracks[iName] = null;
+					tracks[trackName] = null;
 				}
 			}
 
-			foreach(var d in ExportedFilesDirectory) {
+			foreach(var d in ExportedFilesDirectories) {
 				if(!Directory.Exists(d)) {
 					continue;
 				}
 				var directory = new DirectoryInfo(d);
 				var files = directory.GetFiles(string.Format("E*{0:MMdd}.R{0:yy}", raceDate));
 				foreach(var file in files) {
-					var iName = file.Name.Substring(1, 3);
+					var trackName = file.Name.Substring(1, 3);
 					// A two-letter track may also appear without the '_' pad, so the month's first
 					// digit (0 or 1) sits in the third position. For example, "EXY1" plus the rest
 					// of the date gives "XY".
-					if(iName[2] == '_' || iName[2] == '0' || iName[2] == '1') {
-						iName = iName.Substring(0, 2);
+					if(trackName[2] == '_' || trackName[2] == '0' || trackName[2] == '1') {
+						trackName = trackName.Substring(0, 2);
 					}
-					tracks[iName] = null;
+					tracks[trackName] = null;
 				}
 			}
 
@@ -399,7 +399,7 @@ namespace MIROLIX.BlackMagic.DataUtility
 			if(trackID.Length == 2) {
 				trackID += "_";
 			}
-			foreach(var d in PTD2FilesDirectory) {
+			foreach(var d in PTD2FilesDirectories) {
 				var file = string.Format("{0}{1}V{2}{3:yyMMdd}.PTD2", d, Path.DirectorySeparatorChar, trackID, raceDate);
 				if(File.Exists(file)) {
 					File.Delete(file);
@@ -415,7 +415,7 @@ namespace MIROLIX.BlackMagic.DataUtility
 		void DeletePTD2ExportFiles(string trackID, DateTime raceDate)
 		{
 			var trackIDs = trackID.Length == 2 ? new[] { trackID + "_", trackID } : new[] { trackID };
-			foreach(var d in ExportedFilesDirectory) {
+			foreach(var d in ExportedFilesDirectories) {
 				if(!Directory.Exists(d)) {
 					continue;
 				}
@@ -474,7 +474,7 @@ namespace MIROLIX.BlackMagic.DataUtility
 		void ResetVCPreferences()
 		{
 			var directory = new DirectoryInfo(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData),
-				"VallaLio", "ValueCapper", "Config"));
+				AppDataCompanyFolder, AppDataValueCapperFolder, "Config"));
 			if(directory.Exists) {
 				directory.Delete(true);
 			}
