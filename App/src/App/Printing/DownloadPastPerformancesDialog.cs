@@ -5,7 +5,7 @@ namespace App.Printing
 	using System.IO;
 	using System.Net;
 	using System.Windows.Forms;
-	using Race2 = App.Printing.TrackCatalog.RemoteTrack;
+	using RemoteTrack = App.Printing.TrackCatalog.RemoteTrack;
 
 	/// <summary>
 	/// Lists the tracks the download server has for a date and downloads the ticked ones into the
@@ -21,8 +21,8 @@ namespace App.Printing
 		private System.Windows.Forms.Button cancelButton;
 
 		private TrackCatalog catalog = new TrackCatalog();
-		private List<Race2> tracks = new List<Race2>();
-		private List<Race2> results = new List<Race2>();
+		private List<RemoteTrack> tracks = new List<RemoteTrack>();
+		private List<RemoteTrack> results = new List<RemoteTrack>();
 		private DirectoryInfo targetDirectory;
 		private NetworkCredential credential;
 
@@ -55,7 +55,7 @@ namespace App.Printing
 		/// <summary>
 		/// The tracks downloaded.
 		/// </summary>
-		public Race2[] Results
+		public RemoteTrack[] Results
 		{
 			get { return results.ToArray(); }
 		}
@@ -65,7 +65,7 @@ namespace App.Printing
 			tracks.Clear();
 			tracksListBox.Items.Clear();
 			statusLabel.Text = string.Empty;
-			Race2[] remoteTracks = null;
+			RemoteTrack[] remoteTracks = null;
 			try
 			{
 				remoteTracks = catalog.GetRemoteTracksForDate(Date);
@@ -86,7 +86,7 @@ namespace App.Printing
 				statusLabel.Text = string.Format("The listing for {0:d} was refused.", Date);
 				return;
 			}
-			foreach (Race2 track in remoteTracks)
+			foreach (RemoteTrack track in remoteTracks)
 			{
 				tracks.Add(track);
 				tracksListBox.Items.Add(string.Format("{0}{1}", track.Track.FullName, track.IsFeatured ? " (featured)" : string.Empty));
@@ -122,7 +122,7 @@ namespace App.Printing
 		{
 			foreach (int index in tracksListBox.CheckedIndices)
 			{
-				Race2 track = tracks[index];
+				RemoteTrack track = tracks[index];
 				while (true)
 				{
 					if (credential == null && !AskLogin())

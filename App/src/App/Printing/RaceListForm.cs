@@ -2,7 +2,7 @@ namespace App.Printing
 {
 	using System;
 	using System.Windows.Forms;
-	using Race2 = App.Printing.TrackCatalog.RemoteTrack;
+	using RemoteTrack = App.Printing.TrackCatalog.RemoteTrack;
 
 	/// <summary>
 	/// Shows the tracks just downloaded: track, featured mark and file.
@@ -20,10 +20,10 @@ namespace App.Printing
 			InitializeComponent();
 		}
 
-		public DialogResult ShowRaces(IWin32Window owner, Race2[] races)
+		public DialogResult ShowRaces(IWin32Window owner, RemoteTrack[] races)
 		{
 			racesListView.Items.Clear();
-			foreach (Race2 race in races)
+			foreach (RemoteTrack race in races)
 			{
 				racesListView.Items.Add(new ListViewItem(new string[] {
 					race.Track.FullName,

@@ -10,7 +10,7 @@ using MIROLIX.Common.Comparison;
 using MIROLIX.Common.Types;
 using MIROLIX.ElteBex;
 using MIROLIX.ElteBex.Properties;
-using Race2 = App.Printing.TrackCatalog.RemoteTrack;
+using RemoteTrack = App.Printing.TrackCatalog.RemoteTrack;
 
 namespace App.Printing {
   public partial class MainForm : Form, RaceFiles.IRaceSource, ISynchronizeInvoke {
@@ -357,7 +357,7 @@ namespace App.Printing {
           CredentialStore.UserName, CredentialStore.Password);
       }
       if (DialogResult.OK == downloadDlg.ShowDialog(this)) {
-        Race2[] results = downloadDlg.Results;
+        RemoteTrack[] results = downloadDlg.Results;
         if (results.Length > 0) {
           RaceListForm sum = new RaceListForm();
           DialogResult ret = sum.ShowRaces(this, results);
