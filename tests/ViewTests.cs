@@ -100,7 +100,7 @@ namespace Tests
 				Assert.Equal(3, grid.Rows.Count);
 				// selecting a race raises no notes click
 				int marked = 0;
-				list.ZRaceClicked += (s, e) => marked++;
+				list.NotesMarkerClicked += (s, e) => marked++;
 				list.SelectedIndex = 1;
 				Assert.Same(races[1], list.SelectedItem);
 
@@ -123,10 +123,10 @@ namespace Tests
 				Assert.False(races[1].IsEnabled);
 				Assert.True(races[0].IsEnabled);
 
-				Click(list, new Point(5, rowTop + 21), "OnZRaceCellClick", 0, 1);
+				Click(list, new Point(5, rowTop + 21), "OnNotesMarkerCellClick", 0, 1);
 				Assert.Equal(0, marked);
 				races[1].Horses["Iron Gate"].Remarks = "stalks";
-				Click(list, new Point(5, rowTop + 21), "OnZRaceCellClick", 0, 1);
+				Click(list, new Point(5, rowTop + 21), "OnNotesMarkerCellClick", 0, 1);
 				Assert.Equal(1, marked);
 			}
 		}

@@ -272,8 +272,8 @@ namespace App.Printing
             this.vlvRaceLines.SortBy = MIROLIX.Common.Controls.SortColumn.TrackRace;
             this.vlvRaceLines.TabIndex = 14;
             this.vlvRaceLines.TabStop = false;
-            this.vlvRaceLines.ZRaceClicked += new System.EventHandler(this.OnEditRaceNotesClick);
-            this.vlvRaceLines.ZRaceChanged += new System.EventHandler(this.UpdateMenuStates);
+            this.vlvRaceLines.NotesMarkerClicked += new System.EventHandler(this.OnEditRaceNotesClick);
+            this.vlvRaceLines.SelectedRaceChanged += new System.EventHandler(this.UpdateMenuStates);
             // 
             // panel2
             // 

@@ -450,16 +450,13 @@ namespace App.Printing {
 		/// listed, and race data loaded.
 		/// </summary>
 		private void UpdatePrintMenuItems(object sender, EventArgs e) {
-			ToolStripMenuItem m = menuItem11;
 			bool enabled;
 			this.menuItem24.Enabled = enabled = menuItem21.Enabled = vlvRaceLines.SelectedItem != null;
-			m.Enabled = enabled;
-			ToolStripMenuItem m2 = menuItem14;
+			menuItem11.Enabled = enabled;
 			this.menuItem23.Enabled = enabled = this.printSelectionsMenuItem.Enabled = vlvRaceLines.ListedItems.Count > 0;
-			m2.Enabled = enabled;
-			ToolStripMenuItem m3 = menuItem13;
+			menuItem14.Enabled = enabled;
 			this.menuItem25.Enabled = enabled = this.printNotesMenuItem.Enabled = HasRaceData;
-			m3.Enabled = enabled;
+			menuItem13.Enabled = enabled;
 		}
 	}
 }

@@ -63,12 +63,12 @@ namespace App.Printing
             this.bindingSource1.DataSource = this.m_filteredItems;
         }
 
-        #region ZRace Changed
-        public event EventHandler ZRaceChanged;
+        #region Selected Race Changed
+        public event EventHandler SelectedRaceChanged;
         #endregion
 
-        #region ZRace Clicked
-        public event EventHandler ZRaceClicked;
+        #region Notes Marker Clicked
+        public event EventHandler NotesMarkerClicked;
         #endregion
 
         #region Properties
@@ -359,8 +359,8 @@ namespace App.Printing
 
                 e.PaintBackground(e.CellBounds, selected);
                 CheckBoxRenderer.DrawCheckBox(e.Graphics, oLocation, oState);
-                // The title marker is drawn at (2, 18) within the cell. OnZRaceCellClick tests the
-                // same offset when it raises ZRaceClicked.
+                // The title marker is drawn at (2, 18) within the cell. OnNotesMarkerCellClick tests the
+                // same offset when it raises NotesMarkerClicked.
                 if (this.m_filteredItems[e.RowIndex].HasTitleAnywhere)
                 {
                     e.Graphics.DrawImage(this.m_zoom, e.CellBounds.X + 2, e.CellBounds.Y + 18);
@@ -518,9 +518,9 @@ namespace App.Printing
         {
             // This is raised on every grid selection change, including the ones caused by
             // rebuilding rows.
-            if (this.ZRaceChanged != null)
+            if (this.SelectedRaceChanged != null)
             {
-                this.ZRaceChanged(this, EventArgs.Empty);
+                this.SelectedRaceChanged(this, EventArgs.Empty);
             }
         }
 
@@ -611,8 +611,8 @@ namespace App.Printing
             return false;
 
         }
-        #region ZRace Cell Clicked
-        private void OnZRaceCellClick(object sender, DataGridViewCellEventArgs e)
+        #region Notes Marker Cell Clicked
+        private void OnNotesMarkerCellClick(object sender, DataGridViewCellEventArgs e)
         {
             if ((e.ColumnIndex == 0) && (e.RowIndex >= 0))
             {
@@ -628,17 +628,17 @@ namespace App.Printing
                     Rectangle returnImage = new Rectangle(new Point(2, 18), new Size(this.m_zoom.Width, this.m_zoom.Height));
                     if (returnImage.Contains(ptLocal))
                     {
-                        this.OnZRaceClicked();
+                        this.OnNotesMarkerClicked();
                     }
                 }
             }
         }
 
-        private void OnZRaceClicked()
+        private void OnNotesMarkerClicked()
         {
-            if (this.ZRaceClicked != null)
+            if (this.NotesMarkerClicked != null)
             {
-                this.ZRaceClicked(this, EventArgs.Empty);
+                this.NotesMarkerClicked(this, EventArgs.Empty);
             }
         }
 
@@ -735,7 +735,7 @@ namespace App.Printing
             this.m_raceDataGrid.TabIndex = 0;
             this.m_raceDataGrid.CellMouseLeave += new System.Windows.Forms.DataGridViewCellEventHandler(this.OnCellMouseLeave);
             this.m_raceDataGrid.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.OnCellClick);
-            this.m_raceDataGrid.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.OnZRaceCellClick);
+            this.m_raceDataGrid.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.OnNotesMarkerCellClick);
             this.m_raceDataGrid.CellMouseMove += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.OnCellMouseMove);
             this.m_raceDataGrid.CellPainting += new System.Windows.Forms.DataGridViewCellPaintingEventHandler(this.OnCellPainting);
 

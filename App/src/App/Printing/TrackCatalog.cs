@@ -21,7 +21,7 @@ namespace App.Printing
         public RemoteTrack[] GetRemoteTracksForDate( DateTime dt )
         {
             byte[] responseBytes = null;
-            string s2 = string.Empty;
+            string page = string.Empty;
             List<RemoteTrack> retval = new List<RemoteTrack>();
 
             string date_page = string.Format("http://{1}/downloads/lists/{0}.htm", dt, MIROLIX.ElteBex.Properties.Settings.Default.DownloadServer);
@@ -57,42 +57,42 @@ namespace App.Printing
                 throw new ContentException("We are experiencing technical difficulties right now. Please try again later.");
             }
 
-            s2 = new System.Text.ASCIIEncoding().GetString(responseBytes, 0, total);
+            page = new System.Text.ASCIIEncoding().GetString(responseBytes, 0, total);
 
             // Return null if we didn't get a match.
-            if( s2.Contains( "Directory Listing Denied" ))
+            if( page.Contains( "Directory Listing Denied" ))
             {
                 return null;
             }
            
-            RemoteTrack fi = null;
+            RemoteTrack remoteTrack = null;
             // Return an empty list if we didn't get a page with any sessions
-            if (!Regex.IsMatch(s2, session_regex))
+            if (!Regex.IsMatch(page, session_regex))
             {
                 return retval.ToArray();
             }
 
             // Parse out the sessions
-            foreach (Match m in Regex.Matches(s2, session_regex))
+            foreach (Match m in Regex.Matches(page, session_regex))
             {
                 string s = m.Value;
                 // Look back 50 characters to see if it's an official session.
-                const string offiicalFlag = "<td>&nbsp;";
+                const string officialFlag = "<td>&nbsp;";
 
                 string ahead = string.Empty;
                 if (m.Index > 50)
                 {
-                    ahead = s2.Substring(m.Index - 50, 50);
+                    ahead = page.Substring(m.Index - 50, 50);
                 }
 
                 if (s.Contains("TXT") || s.Contains("txt"))
                 {
-                    fi = new RemoteTrack(Regex.Match(s, "href=\"([^\"]*)\"").Groups[1].Value);
-                    if (ahead.Contains(offiicalFlag))
+                    remoteTrack = new RemoteTrack(Regex.Match(s, "href=\"([^\"]*)\"").Groups[1].Value);
+                    if (ahead.Contains(officialFlag))
                     {
-                        fi.IsFeatured = true;
+                        remoteTrack.IsFeatured = true;
                     }
-                    retval.Add(fi);
+                    retval.Add(remoteTrack);
                 }
                 else
                 {
@@ -106,7 +106,7 @@ namespace App.Printing
         public SimpleTrack[] GetSimpleTracksForDate(DateTime dt)
         {
             byte[] responseBytes = null;
-            string s2 = string.Empty;
+            string page = string.Empty;
             List<SimpleTrack> retval = new List<SimpleTrack>();
 
             string date_page = string.Format("http://{1}/downloads/lists/{0}.htm", dt, MIROLIX.ElteBex.Properties.Settings.Default.DownloadServer);
@@ -143,29 +143,29 @@ namespace App.Printing
                 throw new ContentException("We are experiencing technical difficulties right now. Please try again later.");
             }
 
-            s2 = new System.Text.ASCIIEncoding().GetString(responseBytes, 0, total);
+            page = new System.Text.ASCIIEncoding().GetString(responseBytes, 0, total);
 
             // Return null if we didn't get a match.
-            if (s2.Contains("Directory Listing Denied"))
+            if (page.Contains("Directory Listing Denied"))
             {
                 return null;
             }
 
-            SimpleTrack fi = null;
+            SimpleTrack simpleTrack = null;
             // Return an empty list if we didn't get a page with any sessions
-            if (!Regex.IsMatch(s2, session_regex))
+            if (!Regex.IsMatch(page, session_regex))
             {
                 return retval.ToArray();
             }
 
             // Parse out the sessions
-            foreach (Match m in Regex.Matches(s2, session_regex))
+            foreach (Match m in Regex.Matches(page, session_regex))
             {
                 string s = m.Value;
                 if (s.Contains("TXT"))
                 {
-                    fi = new SimpleTrack(Regex.Match(s, "href=\"([^\"]*)\"").Groups[1].Value);
-                    retval.Add(fi);
+                    simpleTrack = new SimpleTrack(Regex.Match(s, "href=\"([^\"]*)\"").Groups[1].Value);
+                    retval.Add(simpleTrack);
                 }
                 else
                 {
