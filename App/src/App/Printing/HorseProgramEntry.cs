@@ -119,7 +119,7 @@ namespace App.Printing
 
             g.DrawString(RaceHorse.Name, ReportFonts.MediumBoldFont, points[StringTable.GetString(34502)]);
 
-            g.DrawString(StringTable.GetString(51633) + RaceHorse.Jockey.MixedCase2, ReportFonts.TinyRegularFont, points[StringTable.GetString(34526)]);
+            g.DrawString(StringTable.GetString(51633) + RaceHorse.Jockey.MixedCase, ReportFonts.TinyRegularFont, points[StringTable.GetString(34526)]);
 
             DrawOdds(g);
 
@@ -196,7 +196,7 @@ namespace App.Printing
 
             g.DrawString(StringTable.GetString(51789), ReportFonts.TinyBoldFont, points[StringTable.GetString(50663)]);
 
-            g.DrawString(RaceHorse.Handler.MixedCase2, ReportFonts.TinyRegularFont, points[StringTable.GetString(34756)]);
+            g.DrawString(RaceHorse.Handler.MixedCase, ReportFonts.TinyRegularFont, points[StringTable.GetString(34756)]);
 
             if (RaceHorse.Equipment.Length > 0)
             {
@@ -205,7 +205,7 @@ namespace App.Printing
 
             g.DrawString(StringTable.GetString(51796), ReportFonts.TinyBoldFont, points[StringTable.GetString(50690)]);
 
-            g.DrawString(RaceHorse.Trainer.MixedCase2, ReportFonts.TinyBoldFont, points[StringTable.GetString(34511)]);
+            g.DrawString(RaceHorse.Trainer.MixedCase, ReportFonts.TinyBoldFont, points[StringTable.GetString(34511)]);
 
             g.IncrementPosition(1f, 0f);
             g.DrawString(RaceHorse.RecentStats.ToString(), ReportFonts.TinyBoldFont);

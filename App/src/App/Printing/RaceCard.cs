@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using MIROLIX.Common.Types;
@@ -16,48 +15,35 @@ namespace App.Printing
 			this.race = race;
 			Graphics graphics = Graphics.FromHwnd(IntPtr.Zero);
 			graphics.PageUnit = GraphicsUnit.Millimeter;
-			float num = 0f;
-			using (Font font = new Font(StringTable.GetString(25530), 4.675f, FontStyle.Regular, GraphicsUnit.Millimeter))
+			float height = 0f;
+			using (Font headerFont = new Font(StringTable.GetString(25530), 4.675f, FontStyle.Regular, GraphicsUnit.Millimeter))
 			{
-				this.headerSize = graphics.MeasureString(StringTable.GetString(46464), font, (int)RaceCard.CellSize.Width);
-				num += this.headerSize.Height;
+				this.headerSize = graphics.MeasureString(StringTable.GetString(46464), headerFont, (int)CellSize.Width);
+				height += this.headerSize.Height;
 			}
-			using (Font font2 = new Font(StringTable.GetString(25530), 2.822f, FontStyle.Regular, GraphicsUnit.Millimeter))
+			using (Font smallFont = new Font(StringTable.GetString(25530), 2.822f, FontStyle.Regular, GraphicsUnit.Millimeter))
 			{
 				if (this.race.Title.Length > 0)
 				{
-					this.titleSize = graphics.MeasureString(this.race.Title, font2, 176);
+					this.titleSize = graphics.MeasureString(this.race.Title, smallFont, 176);
 					// Padding is half a line of the small font, added above and below the title,
 					// so the title block is one line taller than its text.
-					this.titlePadding = 0.5f * graphics.MeasureString(StringTable.GetString(46496), font2).Height;
+					this.titlePadding = 0.5f * graphics.MeasureString(StringTable.GetString(46496), smallFont).Height;
 					this.titleSize.Height += 2f * this.titlePadding;
-					num += this.titleSize.Height;
+					height += this.titleSize.Height;
 				}
-				IEnumerator enumerator = race.Horses.GetEnumerator();
-				try
+				foreach (Horse horse in race.Horses)
 				{
-					while (enumerator.MoveNext())
+					// Horses with empty remarks get no row and add no height.
+					if (horse.Remarks.Length > 0)
 					{
-						Horse horse = (Horse)enumerator.Current;
-						// Horses with empty remarks get no row and add no height.
-						if (horse.Remarks.Length > 0)
-						{
-							RaceCard.HorseEntry entry = new RaceCard.HorseEntry(horse, graphics, font2);
-							this.entries.Add(entry);
-							num += entry.Size.Height;
-						}
-					}
-				}
-				finally
-				{
-					IDisposable disposable = enumerator as IDisposable;
-					if (disposable != null)
-					{
-						disposable.Dispose();
+						HorseEntry entry = new HorseEntry(horse, graphics, smallFont);
+						this.entries.Add(entry);
+						height += entry.Size.Height;
 					}
 				}
 			}
-			this.size = new SizeF(RaceCard.CellSize.Width, num);
+			this.size = new SizeF(CellSize.Width, height);
 			graphics.Dispose();
 		}
 
@@ -104,106 +90,104 @@ namespace App.Printing
 			// the box width.
 			RectangleF bounds = new RectangleF(PrintPage.ScreenDpi * e.WidthScale / 2f - this.size.Width / 2f, 0f, this.size.Width, this.size.Height);
 			Pen pen = new Pen(Color.Black, 0.05f);
-			Font font = new Font(StringTable.GetString(25530), 6f, FontStyle.Bold | FontStyle.Underline, GraphicsUnit.Millimeter);
-			Font font2 = new Font(StringTable.GetString(25530), 4.675f, FontStyle.Regular, GraphicsUnit.Millimeter);
-			Font font3 = new Font(StringTable.GetString(25530), 2.822f, FontStyle.Regular, GraphicsUnit.Millimeter);
-			Font font4 = new Font(font3, FontStyle.Bold);
-			float num = bounds.Top;
-			SizeF sizeF = Size.Empty;
+			Font headerFont = new Font(StringTable.GetString(25530), 4.675f, FontStyle.Regular, GraphicsUnit.Millimeter);
+			Font textFont = new Font(StringTable.GetString(25530), 2.822f, FontStyle.Regular, GraphicsUnit.Millimeter);
+			Font boldTextFont = new Font(textFont, FontStyle.Bold);
+			float y = bounds.Top;
+			SizeF trackInfoSize = Size.Empty;
 			// The track line is drawn only when the panel body is drawn too, so the header never
 			// appears above an empty box.
 			if (this.ShowTrackInfo && (this.ShowEntries || !this.FitsOnOnePage))
 			{
-				using (Font font5 = new Font(StringTable.GetString(25607), 3.75f, FontStyle.Regular, GraphicsUnit.Millimeter))
+				using (Font trackFont = new Font(StringTable.GetString(25607), 3.75f, FontStyle.Regular, GraphicsUnit.Millimeter))
 				{
-					e.DrawString(string.Format(StringTable.GetString(46403), this.race.Track.Abbreviation, (DateTime)this.race.Date, this.race.RaceNumber), font5, new PointF(bounds.Left + 2f, bounds.Top + 3.5f));
-					string text = string.Format(StringTable.GetString(25671), this.race.RaceDistance.ToString(), this.race.Surface.ToString(), this.race.Kind.ToString());
-					sizeF = e.MeasureString(text, font5);
-					e.DrawString(text, font5, new PointF(bounds.Right - sizeF.Width, bounds.Top + 3.5f));
+					e.DrawString(string.Format(StringTable.GetString(46403), this.race.Track.Abbreviation, (DateTime)this.race.Date, this.race.RaceNumber), trackFont, new PointF(bounds.Left + 2f, bounds.Top + 3.5f));
+					string trackInfo = string.Format(StringTable.GetString(25671), this.race.RaceDistance.ToString(), this.race.Surface.ToString(), this.race.Kind.ToString());
+					trackInfoSize = e.MeasureString(trackInfo, trackFont);
+					e.DrawString(trackInfo, trackFont, new PointF(bounds.Right - trackInfoSize.Width, bounds.Top + 3.5f));
 					// The 3.5 mm top offset of the track line is added so the side borders start
 					// below it.
-					sizeF.Height += 3.5f;
-					num += sizeF.Height;
+					trackInfoSize.Height += 3.5f;
+					y += trackInfoSize.Height;
 				}
 			}
 			if (this.ShowEntries || !this.FitsOnOnePage)
 			{
-				e.DrawLine(pen, bounds.Left, num, bounds.Right, num);
-				e.FillRectangle(Brushes.Black, new RectangleF(bounds.Location.X, num, bounds.Size.Width, this.headerSize.Height));
+				e.DrawLine(pen, bounds.Left, y, bounds.Right, y);
+				e.FillRectangle(Brushes.Black, new RectangleF(bounds.Location.X, y, bounds.Size.Width, this.headerSize.Height));
 				e.ForeColor = Color.White;
-				e.DrawString(StringTable.GetString(46464), font2, new PointF(bounds.Left + (bounds.Width - this.headerSize.Width) / 2f, num));
+				e.DrawString(StringTable.GetString(46464), headerFont, new PointF(bounds.Left + (bounds.Width - this.headerSize.Width) / 2f, y));
 				e.ForeColor = SystemColors.WindowText;
-				num += this.headerSize.Height;
+				y += this.headerSize.Height;
 				if (this.race.Title.Length > 0 || this.ShowEntries)
 				{
-					string text2 = this.race.Title;
+					string title = this.race.Title;
 					// With nothing measured, a fixed message replaces the title and is measured
 					// here at draw time, because the constructor never measured it.
 					if (this.FitsOnOnePage)
 					{
-						text2 = StringTable.GetString(46481);
-						this.titleSize = e.MeasureString(text2, font3, bounds.Width);
+						title = StringTable.GetString(46481);
+						this.titleSize = e.MeasureString(title, textFont, bounds.Width);
 					}
-					e.DrawString(text2, font3, new RectangleF(bounds.Left, num + this.titlePadding, this.titleSize.Width, 0f));
-					num += this.titleSize.Height;
-					e.DrawLine(pen, bounds.Left, num, bounds.Right, num);
+					e.DrawString(title, textFont, new RectangleF(bounds.Left, y + this.titlePadding, this.titleSize.Width, 0f));
+					y += this.titleSize.Height;
+					e.DrawLine(pen, bounds.Left, y, bounds.Right, y);
 				}
-				float num2 = num;
-				bool flag = true;
-				foreach (RaceCard.HorseEntry entry in this.entries)
+				float entriesTop = y;
+				bool shaded = true;
+				foreach (HorseEntry entry in this.entries)
 				{
-					if (flag)
+					if (shaded)
 					{
 						using (SolidBrush solidBrush = new SolidBrush(Color.FromArgb(192, 192, 192)))
 						{
 							// Shading starts one pen width below the row's top line and stops at
 							// the next line, so it does not cover either rule.
-							e.FillRectangle(solidBrush, new RectangleF(bounds.Left, num + pen.Width, bounds.Size.Width, entry.Size.Height - pen.Width));
+							e.FillRectangle(solidBrush, new RectangleF(bounds.Left, y + pen.Width, bounds.Size.Width, entry.Size.Height - pen.Width));
 						}
 					}
-					e.DrawString(entry.DisplayName, font4, new PointF(bounds.Left, num + entry.Padding));
-					SizeF drawnSize = e.DrawString(entry.HorseName, font3, new RectangleF(new PointF(bounds.Right - RaceCard.RightColumnOffset, num + entry.Padding), entry.Size));
-					num += entry.Size.Height;
-					e.DrawLine(pen, bounds.Left, num, bounds.Right, num);
+					e.DrawString(entry.DisplayName, boldTextFont, new PointF(bounds.Left, y + entry.Padding));
+					e.DrawString(entry.Remarks, textFont, new RectangleF(new PointF(bounds.Right - RightColumnOffset, y + entry.Padding), entry.Size));
+					y += entry.Size.Height;
+					e.DrawLine(pen, bounds.Left, y, bounds.Right, y);
 					// Alternates shading, starting with the first row shaded.
-					flag = !flag;
+					shaded = !shaded;
 				}
-				e.DrawLine(pen, bounds.Right - RaceCard.RightColumnOffset, num2, bounds.Right - RaceCard.RightColumnOffset, num);
+				e.DrawLine(pen, bounds.Right - RightColumnOffset, entriesTop, bounds.Right - RightColumnOffset, y);
 				// The side borders start below the track line; with no track line the offset is
 				// zero and they start at the box top.
-				e.DrawLine(pen, bounds.Left, sizeF.Height + bounds.Top, bounds.Left, num);
-				e.DrawLine(pen, bounds.Right, sizeF.Height + bounds.Top, bounds.Right, num);
+				e.DrawLine(pen, bounds.Left, trackInfoSize.Height + bounds.Top, bounds.Left, y);
+				e.DrawLine(pen, bounds.Right, trackInfoSize.Height + bounds.Top, bounds.Right, y);
 			}
 			pen.Dispose();
-			font.Dispose();
-			font2.Dispose();
-			font4.Dispose();
-			font3.Dispose();
+			headerFont.Dispose();
+			boldTextFont.Dispose();
+			textFont.Dispose();
 			e.ResumePrintZoom();
 		}
 
 		public override SizeF GetSize(PrintElement.TextMeasurer e)
 		{
 			e.FixedSize = true;
-			SizeF sizeF = new SizeF(176f, this.size.Height);
+			SizeF cardSize = new SizeF(176f, this.size.Height);
 			if (this.ShowTrackInfo)
 			{
-				SizeF empty = SizeF.Empty;
+				SizeF trackInfoSize = SizeF.Empty;
 				using (Font font = new Font(StringTable.GetString(25607), 3.75f, FontStyle.Regular, GraphicsUnit.Millimeter))
 				{
-					string text = string.Format(StringTable.GetString(25671), this.race.RaceDistance.ToString(), this.race.Surface.ToString(), this.race.Kind.ToString());
-					empty = e.MeasureString(text, font);
+					string trackInfo = string.Format(StringTable.GetString(25671), this.race.RaceDistance.ToString(), this.race.Surface.ToString(), this.race.Kind.ToString());
+					trackInfoSize = e.MeasureString(trackInfo, font);
 				}
-				sizeF.Height += empty.Height;
+				cardSize.Height += trackInfoSize.Height;
 			}
 			if (this.ShowEntries && this.FitsOnOnePage)
 			{
-				Font font2 = new Font(StringTable.GetString(25530), 2.822f, FontStyle.Regular, GraphicsUnit.Millimeter);
-				SizeF sizeF2 = e.MeasureString(StringTable.GetString(46481), font2);
-				sizeF.Height += sizeF2.Height;
-				font2.Dispose();
+				Font textFont = new Font(StringTable.GetString(25530), 2.822f, FontStyle.Regular, GraphicsUnit.Millimeter);
+				SizeF messageSize = e.MeasureString(StringTable.GetString(46481), textFont);
+				cardSize.Height += messageSize.Height;
+				textFont.Dispose();
 			}
-			return sizeF;
+			return cardSize;
 		}
 
 		private Race race;
@@ -214,7 +198,7 @@ namespace App.Printing
 
 		private SizeF titleSize = SizeF.Empty;
 
-		private List<RaceCard.HorseEntry> entries = new List<RaceCard.HorseEntry>();
+		private List<HorseEntry> entries = new List<HorseEntry>();
 
 		internal static SizeF CellSize = new SizeF(189f, 0f);
 
@@ -233,7 +217,7 @@ namespace App.Printing
 				this.horse = horse;
 				// Remarks wrap at the right column's width, which is also how far the remarks
 				// column starts from the box's right edge.
-				this.size = graphics.MeasureString(this.horse.Remarks, font, (int)RaceCard.RightColumnOffset);
+				this.size = graphics.MeasureString(this.horse.Remarks, font, (int)RightColumnOffset);
 				// Each row gets 0.35 of a line of padding above and below the remarks; Draw
 				// offsets text by this amount.
 				this.padding = graphics.MeasureString(StringTable.GetString(46496), font).Height * 0.35f;
@@ -248,7 +232,7 @@ namespace App.Printing
 				}
 			}
 
-			public string HorseName
+			public string Remarks
 			{
 				get
 				{

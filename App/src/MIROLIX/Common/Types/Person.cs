@@ -84,7 +84,7 @@ namespace MIROLIX.Common.Types{
 		/// The three cached strings are computed on first read and never refreshed, which holds
 		/// because the name and format are fixed after construction.
 		/// </summary>
-		private string mMixed = null;
+		private string mTitleCase = null;
 
 		/// <summary>
 		/// Gets the formatted name with the words after the first name reduced to initials.
@@ -92,52 +92,52 @@ namespace MIROLIX.Common.Types{
 		/// <value>The formatted name.</value>
 		public string TitleCase{
 			get{
-				if (mMixed == null){
-					mMixed = FormatName(mName, true, false);
+				if (mTitleCase == null){
+					mTitleCase = FormatName(mName, true, false);
 				}
-				return mMixed;
+				return mTitleCase;
 			}
 		}
 		#endregion
 
-		#region public string MixedCase2
-		private string mUpper = null;
+		#region public string MixedCase
+		private string mMixedCase = null;
 
 		/// <summary>
 		/// Gets the name as given when it is in mixed case, otherwise the name with its words lowered
 		/// except for their first letters.
 		/// </summary>
 		/// <value>The name in mixed case.</value>
-		public string MixedCase2{
+		public string MixedCase{
 			get{
-				if (mUpper == null){
+				if (mMixedCase == null){
 					if (mNameFormat == NameFormat.MixedCase){
-						mUpper = mName;
+						mMixedCase = mName;
 					}else{
 						// Only an uppercase name is rebuilt here, with lowering on but no
 						// reduction to initials.
-						mUpper = FormatName(mName, false, true);
+						mMixedCase = FormatName(mName, false, true);
 					}
 				}
-				return mUpper;
+				return mMixedCase;
 			}
 		}
 		#endregion
 
 		#region public string FormattedName
-		private string mCustom = null;
+		private string mFormattedName = null;
 		/// <summary>
 		/// Gets the name formatted according to its name format.
 		/// </summary>
 		/// <value>The formatted name.</value>
 		public string FormattedName{
 			get{
-				if (mCustom == null){
+				if (mFormattedName == null){
 					// The format decides lowering, and reduction to initials is always on, so
 					// "JOHN SMITH" in uppercase format gives "John S".
-					mCustom = FormatName(mName, true, mNameFormat == NameFormat.AllUppercase);
+					mFormattedName = FormatName(mName, true, mNameFormat == NameFormat.AllUppercase);
 				}
-				return mCustom;
+				return mFormattedName;
 			}
 		}
 		#endregion
