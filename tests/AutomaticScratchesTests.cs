@@ -64,7 +64,7 @@ namespace Tests
 		{
 			using(var world = new DataUtilityWorld()) {
 				var controller = RaceFileTests.Controller(world);
-				controller.CreateSettingsForm = () => new RowFactory();
+				controller.CreateRowFactory = () => new RowFactory();
 				var loaded = RaceFileTests.Load(controller).Races;
 				string[] rows = null;
 				var form = Show(loaded, "1 Quick Study\n2 Iron Gate\n", f => {

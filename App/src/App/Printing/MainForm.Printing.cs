@@ -296,10 +296,10 @@ namespace App.Printing {
 		private void fileArchiveUtilityMenuItem_Click(object sender, EventArgs e) {
 			Application.DoEvents();
 			ArchiveExportWizard utility = new ArchiveExportWizard();
-			DialogResult result = utility.ShowDialog(this);
+			utility.ShowDialog(this);
 		}
 
-		private RowFactory CreateSettingsForm() {
+		private RowFactory CreateRowFactory() {
 			return new RowFactory();
 		}
 

@@ -251,7 +251,7 @@
           exportController.ArchiveDirectory = MIROLIX.ElteBex.PTDSettings.Default.ArchiveDirectory;
           // The controller calls back into this form when it needs a settings form, which ties its
           // lifetime to this window.
-          exportController.CreateSettingsForm = new Versions.ExportCallback(CreateSettingsForm);
+          exportController.CreateRowFactory = new Versions.ExportCallback(CreateRowFactory);
           // Enabled is set last, after every property has its value, so the controller never runs
           // with a partial configuration.
           exportController.Enabled = true;

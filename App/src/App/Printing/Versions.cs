@@ -53,7 +53,7 @@ namespace App.Printing
 		/// <summary>
 		/// Gives the row factory whose edits are saved before an export reads them back.
 		/// </summary>
-		public ExportCallback CreateSettingsForm { get; set; }
+		public ExportCallback CreateRowFactory { get; set; }
 
 		/// <summary>
 		/// Waits for a load that is still reading files.
@@ -140,9 +140,9 @@ namespace App.Printing
 			{
 				return;
 			}
-			if (CreateSettingsForm != null)
+			if (CreateRowFactory != null)
 			{
-				CreateSettingsForm().SaveSettings();
+				CreateRowFactory().SaveSettings();
 			}
 
 			RaceFileExporter exporter = new RaceFileExporter(ExportDirectory);
