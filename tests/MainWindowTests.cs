@@ -250,7 +250,7 @@ namespace Tests
 		{
 			using(var window = new MainWindow()) {
 				window.Start();
-				var box = window.Field<ToolStripTextBox>("toolbarFilterTextBox");
+				var box = window.Field<ToolStripTextBox>("toolbarZoomTextBox");
 				var board = window.Field<RaceBoard>("ppView1");
 				foreach(var text in new[] { "150", "150%", " 80 % " }) {
 					Views.Call(window.Form, "CacheZoomBoxText", box, EventArgs.Empty);
@@ -266,7 +266,7 @@ namespace Tests
 				Assert.Equal(0.8f, board.Zoom);
 
 				// Fit sets the board to the zoom that fits its width, and keeps it when turned off.
-				var fit = window.Field<ToolStripButton>("toolbarClearFiltersButton");
+				var fit = window.Field<ToolStripButton>("toolbarFitToWidthButton");
 				fit.PerformClick();
 				Assert.True(fit.Checked);
 				var fitted = board.Zoom;

@@ -55,7 +55,7 @@ namespace App.Printing
 					}
 					catch (System.Configuration.ConfigurationErrorsException)
 					{
-						DialogResult result = MessageBox.Show("Configuration of PriteRen has failed. This may be caused by two copies of PriteRen Daily running concurrently. Please close any running copies and try again. If the problem remains after closing all copies, please start a new copy and Reset Preferences to repair the corrupt configuration file.",
+						MessageBox.Show("Configuration of PriteRen has failed. This may be caused by two copies of PriteRen Daily running concurrently. Please close any running copies and try again. If the problem remains after closing all copies, please start a new copy and Reset Preferences to repair the corrupt configuration file.",
 								StringResources.DefaultText, MessageBoxButtons.OK, MessageBoxIcon.Error);
 						PTDSettings.ResetPtdPreferences();
 						return;

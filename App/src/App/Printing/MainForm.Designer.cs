@@ -171,7 +171,7 @@ namespace App.Printing
             this.tsbPreviousRace = new System.Windows.Forms.ToolStripButton();
             this.tsbNextRace = new System.Windows.Forms.ToolStripButton();
             this.toolStripSeparator15 = new System.Windows.Forms.ToolStripSeparator();
-            this.toolbarScratchesDropDownButton = new System.Windows.Forms.ToolStripDropDownButton();
+            this.toolbarPrintDropDownButton = new System.Windows.Forms.ToolStripDropDownButton();
             this.menuItem11 = new System.Windows.Forms.ToolStripMenuItem();
             this.menuItem13 = new System.Windows.Forms.ToolStripMenuItem();
             this.menuItem14 = new System.Windows.Forms.ToolStripMenuItem();
@@ -184,17 +184,17 @@ namespace App.Printing
             this.menuItem25 = new System.Windows.Forms.ToolStripMenuItem();
             this.menuItem26 = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator23 = new System.Windows.Forms.ToolStripSeparator();
-            this.toolbarPrevNextRace = new System.Windows.Forms.ToolStripButton();
             this.toolbarRaceNotes = new System.Windows.Forms.ToolStripButton();
-            this.toolbarPTDPicks = new System.Windows.Forms.ToolStripButton();
+            this.toolbarPTDSelections = new System.Windows.Forms.ToolStripButton();
             this.toolbarPastPerfDownload = new System.Windows.Forms.ToolStripButton();
             this.toolbarScratchHorses = new System.Windows.Forms.ToolStripButton();
+            this.toolbarAutoScratches = new System.Windows.Forms.ToolStripButton();
             this.toolStripSeparator20 = new System.Windows.Forms.ToolStripSeparator();
             this.toolbarFileArchiveUtility = new System.Windows.Forms.ToolStripButton();
             this.toolStripSeparator14 = new System.Windows.Forms.ToolStripSeparator();
             this.toolbarFilterLabel = new System.Windows.Forms.ToolStripLabel();
-            this.toolbarFilterTextBox = new System.Windows.Forms.ToolStripTextBox();
-            this.toolbarClearFiltersButton = new System.Windows.Forms.ToolStripButton();
+            this.toolbarZoomTextBox = new System.Windows.Forms.ToolStripTextBox();
+            this.toolbarFitToWidthButton = new System.Windows.Forms.ToolStripButton();
             this.gridContextMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.setIncludeMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.clearIncludeMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -1492,19 +1492,19 @@ namespace App.Printing
             this.tsbPreviousRace,
             this.tsbNextRace,
             this.toolStripSeparator15,
-            this.toolbarScratchesDropDownButton,
+            this.toolbarPrintDropDownButton,
             this.toolStripSeparator23,
-            this.toolbarPrevNextRace,
             this.toolbarRaceNotes,
-            this.toolbarPTDPicks,
+            this.toolbarPTDSelections,
             this.toolbarPastPerfDownload,
             this.toolbarScratchHorses,
+            this.toolbarAutoScratches,
             this.toolStripSeparator20,
             this.toolbarFileArchiveUtility,
             this.toolStripSeparator14,
             this.toolbarFilterLabel,
-            this.toolbarFilterTextBox,
-            this.toolbarClearFiltersButton});
+            this.toolbarZoomTextBox,
+            this.toolbarFitToWidthButton});
             this.toolStrip.Location = new System.Drawing.Point(0, 24);
             this.toolStrip.Name = "mnuToolStrip";
             this.toolStrip.RenderMode = System.Windows.Forms.ToolStripRenderMode.Professional;
@@ -1543,9 +1543,9 @@ namespace App.Printing
             this.toolStripSeparator15.Name = "toolStripSeparator15";
             this.toolStripSeparator15.Size = new System.Drawing.Size(6, 49);
             // 
-            // toolbarScratchesDropDownButton
+            // toolbarPrintDropDownButton
             // 
-            this.toolbarScratchesDropDownButton.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.toolbarPrintDropDownButton.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.menuItem11,
             this.menuItem13,
             this.menuItem14,
@@ -1557,17 +1557,17 @@ namespace App.Printing
             this.menuItem24,
             this.menuItem25,
             this.menuItem26});
-            this.toolbarScratchesDropDownButton.Enabled = false;
-            this.toolbarScratchesDropDownButton.Image = ((System.Drawing.Image)(resources.GetObject("toolbarScratchesDropDownButton.Image")));
-            this.toolbarScratchesDropDownButton.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
-            this.toolbarScratchesDropDownButton.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.toolbarScratchesDropDownButton.Margin = new System.Windows.Forms.Padding(2, 1, 0, 2);
-            this.toolbarScratchesDropDownButton.Name = "toolbarScratchesDropDownButton";
-            this.toolbarScratchesDropDownButton.Size = new System.Drawing.Size(69, 46);
-            this.toolbarScratchesDropDownButton.Text = "Race";
-            this.toolbarScratchesDropDownButton.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
-            this.toolbarScratchesDropDownButton.ToolTipText = "&Print";
-            this.toolbarScratchesDropDownButton.DropDownOpened += new System.EventHandler(this.UpdatePrintMenuItems);
+            this.toolbarPrintDropDownButton.Enabled = false;
+            this.toolbarPrintDropDownButton.Image = ((System.Drawing.Image)(resources.GetObject("toolbarPrintDropDownButton.Image")));
+            this.toolbarPrintDropDownButton.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.toolbarPrintDropDownButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.toolbarPrintDropDownButton.Margin = new System.Windows.Forms.Padding(2, 1, 0, 2);
+            this.toolbarPrintDropDownButton.Name = "toolbarPrintDropDownButton";
+            this.toolbarPrintDropDownButton.Size = new System.Drawing.Size(69, 46);
+            this.toolbarPrintDropDownButton.Text = "Race";
+            this.toolbarPrintDropDownButton.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.toolbarPrintDropDownButton.ToolTipText = "&Print";
+            this.toolbarPrintDropDownButton.DropDownOpened += new System.EventHandler(this.UpdatePrintMenuItems);
             // 
             // _printContextMenu1
             // 
@@ -1647,60 +1647,60 @@ namespace App.Printing
             this.toolStripSeparator23.Name = "toolStripSeparator23";
             this.toolStripSeparator23.Size = new System.Drawing.Size(6, 49);
             // 
-            // toolbarPrevNextRace
-            // 
-            this.toolbarPrevNextRace.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.toolbarPrevNextRace.Image = global::MIROLIX.ElteBex.Properties.Resources.racenotes;
-            this.toolbarPrevNextRace.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
-            this.toolbarPrevNextRace.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.toolbarPrevNextRace.Name = "toolbarPrevNextRace";
-            this.toolbarPrevNextRace.Size = new System.Drawing.Size(44, 46);
-            this.toolbarPrevNextRace.ToolTipText = "Race Notes";
-            this.toolbarPrevNextRace.Click += new System.EventHandler(this.editRaceNotesMenuItem_Click);
-            // 
             // toolbarRaceNotes
             // 
             this.toolbarRaceNotes.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.toolbarRaceNotes.Image = ((System.Drawing.Image)(resources.GetObject("toolbarRaceNotes.Image")));
+            this.toolbarRaceNotes.Image = global::MIROLIX.ElteBex.Properties.Resources.racenotes;
             this.toolbarRaceNotes.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
             this.toolbarRaceNotes.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.toolbarRaceNotes.Name = "toolbarRaceNotes";
             this.toolbarRaceNotes.Size = new System.Drawing.Size(44, 46);
-            this.toolbarRaceNotes.Text = "PTD Selections";
-            this.toolbarRaceNotes.Click += new System.EventHandler(this.ptdSelectionsMenuItem_Click);
+            this.toolbarRaceNotes.ToolTipText = "Race Notes";
+            this.toolbarRaceNotes.Click += new System.EventHandler(this.editRaceNotesMenuItem_Click);
             // 
-            // toolbarPTDPicks
+            // toolbarPTDSelections
             // 
-            this.toolbarPTDPicks.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.toolbarPTDPicks.Image = global::MIROLIX.ElteBex.Properties.Resources.download;
-            this.toolbarPTDPicks.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
-            this.toolbarPTDPicks.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.toolbarPTDPicks.Name = "toolbarPTDPicks";
-            this.toolbarPTDPicks.Size = new System.Drawing.Size(44, 46);
-            this.toolbarPTDPicks.Text = "Past Perf Download";
-            this.toolbarPTDPicks.Click += new System.EventHandler(this.downloadPastPerformancesMenuItem_Click);
+            this.toolbarPTDSelections.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.toolbarPTDSelections.Image = ((System.Drawing.Image)(resources.GetObject("toolbarPTDSelections.Image")));
+            this.toolbarPTDSelections.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.toolbarPTDSelections.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.toolbarPTDSelections.Name = "toolbarPTDSelections";
+            this.toolbarPTDSelections.Size = new System.Drawing.Size(44, 46);
+            this.toolbarPTDSelections.Text = "PTD Selections";
+            this.toolbarPTDSelections.Click += new System.EventHandler(this.ptdSelectionsMenuItem_Click);
             // 
             // toolbarPastPerfDownload
             // 
             this.toolbarPastPerfDownload.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.toolbarPastPerfDownload.Image = global::MIROLIX.ElteBex.Properties.Resources.scratch;
+            this.toolbarPastPerfDownload.Image = global::MIROLIX.ElteBex.Properties.Resources.download;
             this.toolbarPastPerfDownload.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
             this.toolbarPastPerfDownload.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.toolbarPastPerfDownload.Name = "toolbarPastPerfDownload";
             this.toolbarPastPerfDownload.Size = new System.Drawing.Size(44, 46);
-            this.toolbarPastPerfDownload.Text = "Scratch Horses";
-            this.toolbarPastPerfDownload.Click += new System.EventHandler(this.scratchHorsesMenuItem_Click);
+            this.toolbarPastPerfDownload.Text = "Past Perf Download";
+            this.toolbarPastPerfDownload.Click += new System.EventHandler(this.downloadPastPerformancesMenuItem_Click);
             // 
             // toolbarScratchHorses
             // 
             this.toolbarScratchHorses.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.toolbarScratchHorses.Image = global::MIROLIX.ElteBex.Properties.Resources.autoscratch;
+            this.toolbarScratchHorses.Image = global::MIROLIX.ElteBex.Properties.Resources.scratch;
             this.toolbarScratchHorses.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
             this.toolbarScratchHorses.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.toolbarScratchHorses.Name = "toolbarScratchHorses";
             this.toolbarScratchHorses.Size = new System.Drawing.Size(44, 46);
-            this.toolbarScratchHorses.Text = "Auto-Scratches";
-            this.toolbarScratchHorses.Click += new System.EventHandler(this.automaticScratchesMenuItem_Click);
+            this.toolbarScratchHorses.Text = "Scratch Horses";
+            this.toolbarScratchHorses.Click += new System.EventHandler(this.scratchHorsesMenuItem_Click);
+            // 
+            // toolbarAutoScratches
+            // 
+            this.toolbarAutoScratches.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.toolbarAutoScratches.Image = global::MIROLIX.ElteBex.Properties.Resources.autoscratch;
+            this.toolbarAutoScratches.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.toolbarAutoScratches.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.toolbarAutoScratches.Name = "toolbarAutoScratches";
+            this.toolbarAutoScratches.Size = new System.Drawing.Size(44, 46);
+            this.toolbarAutoScratches.Text = "Auto-Scratches";
+            this.toolbarAutoScratches.Click += new System.EventHandler(this.automaticScratchesMenuItem_Click);
             // 
             // toolStripSeparator20
             // 
@@ -1732,29 +1732,29 @@ namespace App.Printing
             this.toolbarFilterLabel.Size = new System.Drawing.Size(37, 46);
             this.toolbarFilterLabel.Text = "Filter:";
             // 
-            // toolbarFilterTextBox
+            // toolbarZoomTextBox
             // 
-            this.toolbarFilterTextBox.AutoSize = false;
-            this.toolbarFilterTextBox.Name = "toolbarFilterTextBox";
-            this.toolbarFilterTextBox.Size = new System.Drawing.Size(45, 31);
-            this.toolbarFilterTextBox.Text = "1";
-            this.toolbarFilterTextBox.TextBoxTextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-            this.toolbarFilterTextBox.Leave += new System.EventHandler(this.ApplyZoomFromTextBox);
-            this.toolbarFilterTextBox.KeyDown += new System.Windows.Forms.KeyEventHandler(this.OnEditorKeyDown);
-            this.toolbarFilterTextBox.Enter += new System.EventHandler(this.CacheZoomBoxText);
+            this.toolbarZoomTextBox.AutoSize = false;
+            this.toolbarZoomTextBox.Name = "toolbarZoomTextBox";
+            this.toolbarZoomTextBox.Size = new System.Drawing.Size(45, 31);
+            this.toolbarZoomTextBox.Text = "1";
+            this.toolbarZoomTextBox.TextBoxTextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+            this.toolbarZoomTextBox.Leave += new System.EventHandler(this.ApplyZoomFromTextBox);
+            this.toolbarZoomTextBox.KeyDown += new System.Windows.Forms.KeyEventHandler(this.OnEditorKeyDown);
+            this.toolbarZoomTextBox.Enter += new System.EventHandler(this.CacheZoomBoxText);
             // 
-            // toolbarClearFiltersButton
+            // toolbarFitToWidthButton
             // 
-            this.toolbarClearFiltersButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
-            this.toolbarClearFiltersButton.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            this.toolbarClearFiltersButton.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.toolbarClearFiltersButton.Margin = new System.Windows.Forms.Padding(2, 1, 0, 2);
-            this.toolbarClearFiltersButton.Name = "toolbarClearFiltersButton";
-            this.toolbarClearFiltersButton.Size = new System.Drawing.Size(59, 46);
-            this.toolbarClearFiltersButton.Text = "Clear";
-            this.toolbarClearFiltersButton.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
-            this.toolbarClearFiltersButton.ToolTipText = "Clear";
-            this.toolbarClearFiltersButton.Click += new System.EventHandler(this.ToggleThresholdFilter);
+            this.toolbarFitToWidthButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.toolbarFitToWidthButton.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.toolbarFitToWidthButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.toolbarFitToWidthButton.Margin = new System.Windows.Forms.Padding(2, 1, 0, 2);
+            this.toolbarFitToWidthButton.Name = "toolbarFitToWidthButton";
+            this.toolbarFitToWidthButton.Size = new System.Drawing.Size(59, 46);
+            this.toolbarFitToWidthButton.Text = "Clear";
+            this.toolbarFitToWidthButton.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.toolbarFitToWidthButton.ToolTipText = "Clear";
+            this.toolbarFitToWidthButton.Click += new System.EventHandler(this.ToggleFitToWidth);
             // 
             // gridContextMenu
             // 

@@ -63,7 +63,7 @@ namespace App.Printing {
 			}
 			else if (!manualCheck)
 			{
-				DialogResult dialogresult = MessageBox.Show(this, string.Format("There are no updates for {0} version {1}", swUpdateControl.ProductName, swUpdateControl.CurrentVersion), "MIROLIX Update Notification", MessageBoxButtons.OK, MessageBoxIcon.Information);
+				MessageBox.Show(this, string.Format("There are no updates for {0} version {1}", swUpdateControl.ProductName, swUpdateControl.CurrentVersion), "MIROLIX Update Notification", MessageBoxButtons.OK, MessageBoxIcon.Information);
 			}
 		} // end checkForUpdates
 		#endregion

@@ -52,7 +52,7 @@ namespace App.Printing {
       // A stored zoom of zero is the sign for the toggled mode rather than a fixed percentage. Any
       // other value is applied as the zoom level.
       if (MIROLIX.ElteBex.Properties.Settings.Default.Zoom == 0) {
-        ToggleThresholdFilter(this, EventArgs.Empty);
+        ToggleFitToWidth(this, EventArgs.Empty);
       }
       else {
         ApplyPercentage(MIROLIX.ElteBex.Properties.Settings.Default.Zoom);
@@ -180,9 +180,9 @@ namespace App.Printing {
     // Picks Event Handler
 
     private void UpdateMenuEnabledState(object sender, EventArgs e) {
-      editRaceNotesMenuItem.Enabled = toolbarPrevNextRace.Enabled =
+      editRaceNotesMenuItem.Enabled = toolbarRaceNotes.Enabled =
         vlvRaceLines.SelectedItem != null;
-      ptdSelectionsMenuItem.Enabled = toolbarRaceNotes.Enabled = HasRaceData;
+      ptdSelectionsMenuItem.Enabled = toolbarPTDSelections.Enabled = HasRaceData;
       scratchHorsesMenuItem.Enabled = vlvRaceLines.SelectedItem != null;
     }
 
@@ -359,8 +359,8 @@ namespace App.Printing {
       if (DialogResult.OK == downloadDlg.ShowDialog(this)) {
         RemoteTrack[] results = downloadDlg.Results;
         if (results.Length > 0) {
-          RaceListForm sum = new RaceListForm();
-          DialogResult ret = sum.ShowRaces(this, results);
+          RaceListForm raceListForm = new RaceListForm();
+          raceListForm.ShowRaces(this, results);
         }
         // If the date is unchanged, the races are reloaded directly. Otherwise changing the picker
         // value is left to trigger the reload.
@@ -427,35 +427,35 @@ namespace App.Printing {
     private void helpAboutMenuItem_Click(object sender, EventArgs e) {
       System.Windows.Forms.Application.DoEvents();
       AboutDialog aboutDialog = new AboutDialog();
-      DialogResult result = aboutDialog.ShowDialog(this);
+      aboutDialog.ShowDialog(this);
     }
 
     // Private Event Handlers
 
     private void CacheZoomBoxText(object sender, EventArgs e) {
-      statusText = toolbarFilterTextBox.Text;
+      zoomBoxText = toolbarZoomTextBox.Text;
     }
 
     private void ApplyZoomFromTextBox(object sender, EventArgs e) {
       // The zoom is applied only when the text differs from the value cached when the box gained
       // focus.
-      if (toolbarFilterTextBox.Text != statusText) {
+      if (toolbarZoomTextBox.Text != zoomBoxText) {
         string search = Resources.PressLineNumbers;
-        toolbarClearFiltersButton.Checked = false;
-        if (Regex.IsMatch(toolbarFilterTextBox.Text, search)) {
+        toolbarFitToWidthButton.Checked = false;
+        if (Regex.IsMatch(toolbarZoomTextBox.Text, search)) {
           // The text is split on the resource pattern, and the part after the first match is read
           // as a number and divided by 100. Example: a part of "150" gives 1.5. The cap of 1600 %
           // is 16 once divided.
-          string[] strSides = Regex.Split(toolbarFilterTextBox.Text, search);
-          float sideRatio = float.Parse(strSides[1]) / 100f;
-          if (sideRatio > 16f) {
-            sideRatio = 16f;
+          string[] parts = Regex.Split(toolbarZoomTextBox.Text, search);
+          float zoom = float.Parse(parts[1]) / 100f;
+          if (zoom > 16f) {
+            zoom = 16f;
           }
-          ApplyPercentage(sideRatio);
+          ApplyPercentage(zoom);
         }
         else {
           // Text that doesn't match the pattern is reverted to the cached value.
-          toolbarFilterTextBox.Text = statusText;
+          toolbarZoomTextBox.Text = zoomBoxText;
         }
       }
     }

@@ -52,19 +52,19 @@ namespace App.Printing
         private void ApplyPercentage(float percentage)
         {
             ppView1.Zoom = percentage;
-            toolbarFilterTextBox.Text = string.Format(StringTable.GetString(6995), percentage * 100f);
-            // The last applied zoom is kept in Tag so ToggleThresholdFilter can restore it when
-            // the threshold item is unchecked.
-            toolbarFilterTextBox.Tag = percentage;
+            toolbarZoomTextBox.Text = string.Format(StringTable.GetString(6995), percentage * 100f);
+            // The last applied zoom is kept in Tag so ToggleFitToWidth can restore it when
+            // the fit-to-width button is unchecked.
+            toolbarZoomTextBox.Tag = percentage;
         }
 
-        private void ToggleThresholdFilter(object sender, EventArgs e)
+        private void ToggleFitToWidth(object sender, EventArgs e)
         {
-            toolbarClearFiltersButton.Checked = !toolbarClearFiltersButton.Checked;
+            toolbarFitToWidthButton.Checked = !toolbarFitToWidthButton.Checked;
 
-            if (toolbarClearFiltersButton.Checked)
+            if (toolbarFitToWidthButton.Checked)
             {
-                // A zoom of zero is set while the threshold item is checked.
+                // A zoom of zero is set while the fit-to-width button is checked.
                 // RefreshPercentageLabel then records whatever zoom the board reports back.
                 ppView1.Zoom = 0f;
             }
@@ -72,7 +72,7 @@ namespace App.Printing
             {
                 // Tag must already hold a boxed float by this point, from ApplyPercentage or
                 // RefreshPercentageLabel, or this unboxing cast throws.
-                ppView1.Zoom = (float)toolbarFilterTextBox.Tag;
+                ppView1.Zoom = (float)toolbarZoomTextBox.Tag;
             }
         }
 
@@ -146,7 +146,7 @@ namespace App.Printing
                 // Navigation and print controls are disabled while the new race is bound. The
                 // shared checks below enable them again.
                 previousRaceMenuItem.Enabled = tsbPreviousRace.Enabled = nextRaceMenuItem.Enabled = tsbNextRace.Enabled = false;
-                printMenuItem.Enabled = toolbarScratchesDropDownButton.Enabled = false;
+                printMenuItem.Enabled = toolbarPrintDropDownButton.Enabled = false;
 
                 Race race = vlvRaceLines.SelectedItem;
 
@@ -166,10 +166,10 @@ namespace App.Printing
             previousRaceMenuItem.Enabled = tsbPreviousRace.Enabled = vlvRaceLines.SelectedIndex > 0;
             // When the list is empty, Count - 1 is -1, so Next stays disabled.
             nextRaceMenuItem.Enabled = tsbNextRace.Enabled = vlvRaceLines.SelectedIndex < vlvRaceLines.ListedItems.Count - 1;
-            printMenuItem.Enabled = toolbarScratchesDropDownButton.Enabled = vlvRaceLines.ListedItems.Count > 0;
+            printMenuItem.Enabled = toolbarPrintDropDownButton.Enabled = vlvRaceLines.ListedItems.Count > 0;
 
             bool raceSelected = vlvRaceLines.ListedItems.Count > 0 && vlvRaceLines.SelectedIndex >= 0;
-            toolbarPrevNextRace.Enabled = raceSelected;
+            toolbarRaceNotes.Enabled = raceSelected;
         }
 
         #endregion
@@ -193,10 +193,10 @@ namespace App.Printing
 
         private void RefreshPercentageLabel(object sender, EventArgs e)
         {
-            if (toolbarClearFiltersButton.Checked)
+            if (toolbarFitToWidthButton.Checked)
             {
-                toolbarFilterTextBox.Text = string.Format(StringTable.GetString(6995), 100f * ppView1.Zoom);
-                toolbarFilterTextBox.Tag = ppView1.Zoom;
+                toolbarZoomTextBox.Text = string.Format(StringTable.GetString(6995), 100f * ppView1.Zoom);
+                toolbarZoomTextBox.Tag = ppView1.Zoom;
             }
         }
 

@@ -27,7 +27,7 @@
       private ToolStripButton tsbPreviousRace;
       private ToolStripButton tsbNextRace;
       private ToolStripSeparator toolStripSeparator1;
-      private ToolStripDropDownButton toolbarScratchesDropDownButton;
+      private ToolStripDropDownButton toolbarPrintDropDownButton;
       private ToolStripSeparator toolStripSeparator2;
       private ToolStripLabel toolbarFilterLabel;
       private ToolStripMenuItem importRaceCardMenuItem;
@@ -135,8 +135,8 @@
       private ToolStripMenuItem ppC1FilterMenuItem_R;
       private ToolStripStatusLabel qualityLabel;
       private PrintDialog printDialog;
-      private ToolStripTextBox toolbarFilterTextBox;
-      private ToolStripButton toolbarClearFiltersButton;
+      private ToolStripTextBox toolbarZoomTextBox;
+      private ToolStripButton toolbarFitToWidthButton;
       private SandDockManager sandDockManager1;
       private DockableWindow dwRaceNavigator;
       private ColumnHeader trackRaceHeader;
@@ -172,12 +172,12 @@
       private ToolStripMenuItem utilityMenuItem;
       private ToolStripMenuItem multipleImportExportMenuItem;
       private ToolStripMenuItem downloadPastPerformancesMenuItem;
-      private ToolStripButton toolbarPrevNextRace;
       private ToolStripButton toolbarRaceNotes;
-      private ToolStripButton toolbarPTDPicks;
-      private ToolStripMenuItem automaticScratchesMenuItem;
+      private ToolStripButton toolbarPTDSelections;
       private ToolStripButton toolbarPastPerfDownload;
+      private ToolStripMenuItem automaticScratchesMenuItem;
       private ToolStripButton toolbarScratchHorses;
+      private ToolStripButton toolbarAutoScratches;
       private ToolStripSeparator toolStripSeparator30;
       private ToolStripMenuItem fileArchiveUtilityMenuItem;
       private ToolStripMenuItem findDataFilesMenuItem;
@@ -213,7 +213,7 @@
 
       private SelectionsForm selectionsForm;
 
-      private string statusText = string.Empty;
+      private string zoomBoxText = string.Empty;
 
       private ProgressForm progressForm = new ProgressForm();
 
@@ -407,7 +407,7 @@
             MIROLIX.ElteBex.Properties.Settings elteBexSettings = MIROLIX.ElteBex.Properties.Settings.Default;
             // A zoom of 0 stands for "fit to window"; a non-zero value is the board's explicit
             // zoom factor.
-            elteBexSettings.Zoom = toolbarClearFiltersButton.Checked ? 0f : ppView1.Zoom;
+            elteBexSettings.Zoom = toolbarFitToWidthButton.Checked ? 0f : ppView1.Zoom;
             HorseListView.DefaultSettings.Save();
 
             switch (WindowState)
