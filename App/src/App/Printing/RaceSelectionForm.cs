@@ -291,7 +291,7 @@ namespace App.Printing
         /// <summary>
         /// Stops the retrieval when the form closes.
         /// </summary>
-        private void FetchMutualRacesForm_FormClosing(object sender, FormClosingEventArgs e)
+        private void RaceSelectionForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             // Closing by any means, including the title bar, also ends the fetch loop.
             this.mCanceling = true;
@@ -395,7 +395,7 @@ namespace App.Printing
             this.lblCard.Text = "Now retrieving the racing card for ...";
             this.lblCard.Visible = false;
             // 
-            // FetchMutualRacesForm
+            // RaceSelectionForm
             // 
             this.AcceptButton = this.btnOk;
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -410,11 +410,11 @@ namespace App.Printing
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
-            this.Name = "FetchMutualRacesForm";
+            this.Name = "RaceSelectionForm";
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "PriteRen Daily";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FetchMutualRacesForm_FormClosing);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.RaceSelectionForm_FormClosing);
             this.ResumeLayout(false);
             this.PerformLayout();
         }

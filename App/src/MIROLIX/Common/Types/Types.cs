@@ -11,17 +11,17 @@ namespace MIROLIX.Common.Types
 	{
 		private string[] _names;
 		private short[] _programNumbers;
-		private BeatenLengths[] _blo;
+		private BeatenLengths[] _lengths;
 
-		public CompanyLine(string[] names, short[] programNumbers, BeatenLengths[] blo)
+		public CompanyLine(string[] names, short[] programNumbers, BeatenLengths[] lengths)
 		{
 			_names = names;
 			_programNumbers = programNumbers;
-			_blo = blo;
+			_lengths = lengths;
 		}
 		public string[] Names{get{return _names;}}
 		public short[] Codes{get{return _programNumbers;}}
-		public BeatenLengths[] Lengths{get{return _blo;}}
+		public BeatenLengths[] Lengths{get{return _lengths;}}
 
 		internal CompanyLineEntry[] GetEntries()
 		{
@@ -70,30 +70,30 @@ namespace MIROLIX.Common.Types
 				}
 			}
 
-			// Only the first three finishers are used; _programNumbers and _blo also need at least
+			// Only the first three finishers are used; _programNumbers and _lengths also need at least
 			// three entries.
 			return new CompanyLineEntry[] 
-				   {new CompanyLineEntry(strippedNames[0], _programNumbers[0].ToString(), _blo[0].ToString()),
-				   new CompanyLineEntry(strippedNames[1], _programNumbers[1].ToString(), _blo[1].ToString()),
-				   new CompanyLineEntry(strippedNames[2], _programNumbers[2].ToString(), _blo[2].ToString())};
+				   {new CompanyLineEntry(strippedNames[0], _programNumbers[0].ToString(), _lengths[0].ToString()),
+				   new CompanyLineEntry(strippedNames[1], _programNumbers[1].ToString(), _lengths[1].ToString()),
+				   new CompanyLineEntry(strippedNames[2], _programNumbers[2].ToString(), _lengths[2].ToString())};
 		}
 
 		public class CompanyLineEntry
 		{
 			private string _name = string.Empty;
 			private string _programNumber = string.Empty;
-			private string _blo = string.Empty;
+			private string _lengths = string.Empty;
 
-			public CompanyLineEntry(string name, string programNumber, string blo)
+			public CompanyLineEntry(string name, string programNumber, string lengths)
 			{
 				_name = name;
 				_programNumber = programNumber;
-				_blo = blo;
+				_lengths = lengths;
 			}
 			public string Text{get{return _name;}}
 			public string Code{get{return _programNumber;}}
-			public string Length{get{return _blo;}}
-			public Int32 CombinedLength{get{return _name.Length + _programNumber.Length + _blo.Length;}}
+			public string Length{get{return _lengths;}}
+			public Int32 CombinedLength{get{return _name.Length + _programNumber.Length + _lengths.Length;}}
 			public float MeasureWidth(PrintElement.PrintContext graphics, bool allowSmallFont)
 			{
 				float toReturn = 0;
@@ -102,11 +102,11 @@ namespace MIROLIX.Common.Types
 					// In small-font mode the name is measured bold and the number plus lengths
 					// regular, with no separating spaces, unlike the single-font branch.
 					toReturn = graphics.MeasureString(_name, ReportFonts.MicroBoldFont).Width;
-					toReturn += graphics.MeasureString(_programNumber + _blo, ReportFonts.MicroRegularFont).Width;
+					toReturn += graphics.MeasureString(_programNumber + _lengths, ReportFonts.MicroRegularFont).Width;
 				}
 				else
 				{
-					string toMeasure = string.Format("{0} {1} {2}", _name, _programNumber, _blo);
+					string toMeasure = string.Format("{0} {1} {2}", _name, _programNumber, _lengths);
 					toReturn = graphics.MeasureString(toMeasure, ReportFonts.MicroRegularFont).Width;
 				}
 				return toReturn;
