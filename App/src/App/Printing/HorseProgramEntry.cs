@@ -287,7 +287,7 @@ namespace App.Printing
             // Career summary box. Its separator line sits at half the box width and runs 9 down
             // from the bottom of the box, splitting the two columns of statistics rows.
             RectangleF wayPointRect = new RectangleF(65f, 0f, 64.85f, 4f);
-            PointF seperatorTopPoint = new PointF(wayPointRect.Width / 2f + 0.15f, wayPointRect.Bottom);
+            PointF separatorTopPoint = new PointF(wayPointRect.Width / 2f + 0.15f, wayPointRect.Bottom);
             PointF pntRight = new PointF(49f, 1f);
             PointF pntRight2 = new PointF(35f, 1f);
             PointF pntRight3 = new PointF(30.5f, 1f);
@@ -300,7 +300,7 @@ namespace App.Printing
                 if (PrintZoom.ToFloat(document.PrintZoom) > PrintZoom.ToFloat(PrintZoom.Normal))
                 {
                     wayPointRect = new RectangleF(43.4f, 0f, 43.25f, 4f);
-                    seperatorTopPoint = new PointF(23.575f, wayPointRect.Bottom);
+                    separatorTopPoint = new PointF(23.575f, wayPointRect.Bottom);
                     pntRight = new PointF(40f, 1f);
                     pntRight2 = new PointF(26f, 1f);
                     pntRight3 = new PointF(21.5f, 1f);
@@ -311,7 +311,7 @@ namespace App.Printing
 
             HorseStats stats = RaceHorse.CareerStats;
             g.DrawRectangle(pen, wayPointRect, PrintElement.PrintContext.PageAlignment.TopRight);
-            g.DrawLine(pen, seperatorTopPoint.X, seperatorTopPoint.Y, seperatorTopPoint.X, seperatorTopPoint.Y + 9f, PrintElement.PrintContext.PageAlignment.TopRight);
+            g.DrawLine(pen, separatorTopPoint.X, separatorTopPoint.Y, separatorTopPoint.X, separatorTopPoint.Y + 9f, PrintElement.PrintContext.PageAlignment.TopRight);
 
             g.DrawString(StringTable.GetString(51851), ReportFonts.TinyBoldFont, pntRight, PrintElement.PrintContext.TextAlignment.Left, PrintElement.PrintContext.PageAlignment.TopRight);
             g.DrawString(stats.Starts.ToString(), ReportFonts.TinyBoldFont, pntRight2, PrintElement.PrintContext.TextAlignment.Right, PrintElement.PrintContext.PageAlignment.TopRight);

@@ -108,7 +108,7 @@ namespace App.Printing
 		}
 		private void forgotLinkLabel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
 		{
-			System.Diagnostics.Process proc = System.Diagnostics.Process.Start(StringTable.GetString(45503));
+			System.Diagnostics.Process.Start(StringTable.GetString(45503));
 		}
 		#region Designer generated code
 		protected override void Dispose(bool disposing)

@@ -38,7 +38,7 @@ namespace App.Printing {
       NativePathHelper.SetInstallPath(PTDSettings.Default.ExportDirectory);
 			string exportDialogMessage = MIROLIX.ElteBex.Properties.Resources.PageExportDataFinish;
 
-			DialogResult exportDialogResult = MessageBox.Show(exportDialogMessage, Application.ProductName, MessageBoxButtons.OK);
+			MessageBox.Show(exportDialogMessage, Application.ProductName, MessageBoxButtons.OK);
 		}
 
 		#region Event Handlers for Updates and Help, including PriteRen: System Links Dialog
@@ -59,7 +59,7 @@ namespace App.Printing {
 			if (updateMessage != null)
 			{
 				UpdateAvailableDialog update = new UpdateAvailableDialog() { SoftwareUpdate = updateMessage };
-				DialogResult updateResult = update.ShowDialog(); // this will modal the form window
+				update.ShowDialog(); // this will modal the form window
 			}
 			else if (!manualCheck)
 			{
@@ -74,17 +74,17 @@ namespace App.Printing {
 
 		private void mirolixHelpDeskMenuItem_Click(object sender, EventArgs e)
 		{
-			System.Diagnostics.Process process = System.Diagnostics.Process.Start(@"https://help.example/daily/help");
+			System.Diagnostics.Process.Start(@"https://help.example/daily/help");
 		}
 
 		private void contactSupportMenuItem_Click(object sender, EventArgs e)
 		{
-			System.Diagnostics.Process tsprocess = System.Diagnostics.Process.Start(@"https://help.example/daily/contact-support");
+			System.Diagnostics.Process.Start(@"https://help.example/daily/contact-support");
 		}
 
 		private void remoteAssistanceMenuItem_Click(object sender, EventArgs args)
 		{
-			System.Diagnostics.Process tsprocess = System.Diagnostics.Process.Start(@"https://help.example/daily/remote-assistance");
+			System.Diagnostics.Process.Start(@"https://help.example/daily/remote-assistance");
 		}
 		#endregion
 

@@ -424,7 +424,7 @@ namespace App.Printing {
 
 		private void whatsNewMenuItem_Click(object sender, EventArgs e) {
 			Application.DoEvents();
-			var process = Process.Start(Resources.WhatsNewUrl);
+			Process.Start(Resources.WhatsNewUrl);
 		}
 
 		private void UpdateRaceMenuItems(object sender, EventArgs e) {

@@ -297,12 +297,11 @@
                 }
                 catch
                 {
-                    DialogResult result =
-                        MessageBox.Show(this,
-                                        Resources.mainForm_SettingsCorrupt,
-                                        Resources.mainForm_SettingsCorruptTitle,
-                                        MessageBoxButtons.OK,
-                                        MessageBoxIcon.Warning);
+                    MessageBox.Show(this,
+                                    Resources.mainForm_SettingsCorrupt,
+                                    Resources.mainForm_SettingsCorruptTitle,
+                                    MessageBoxButtons.OK,
+                                    MessageBoxIcon.Warning);
                     // Opens the options dialog directly with a null sender, so the handler must
                     // not rely on its sender argument.
                     this.optionsMenuItem_Click(null, EventArgs.Empty);

@@ -240,7 +240,6 @@ namespace App.Printing
                 // is printed for the detail.
                 if (!drawable.FitsOnOnePage)
                 {
-                    PrintElement.TextMeasurer drawSize = new PrintElement.TextMeasurer(PrintableWidth, ZoomFactor);
                     if (!box.ItemFits(drawable))
                     {
                         box = new PrintPage(Document.DefaultPageSettings, ZoomFactor);

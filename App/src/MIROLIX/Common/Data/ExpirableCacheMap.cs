@@ -22,7 +22,7 @@ namespace MIROLIX.Common.Data
         {
             public ExpirableEnumerator(Dictionary<TKey,TValue> map)
             {
-                m_enum = map.GetEnumerator() as IEnumerator<KeyValuePair<TKey,TValue>>;
+                m_enum = map.GetEnumerator();
             }
 
             public KeyValuePair<TKey, TValue> Current

@@ -4,7 +4,7 @@ using MIROLIX.Common.Resources;
 using System.Text;
 using System.Data.SQLite;
 using App.Printing;
-using A=MIROLIX.Common.Globalization.Resources;
+using MIROLIX.Common.Globalization.Resources;
 
 namespace MIROLIX.Common.Types
 {
@@ -671,7 +671,7 @@ namespace MIROLIX.Common.Types
 
         public override string ToString()
         {
-            return string.Format(A.CommonResources.HorseToStringFormat, Name, this.GetType().ToString());
+            return string.Format(CommonResources.HorseToStringFormat, Name, this.GetType().ToString());
         }
         
         internal double AverageValue
