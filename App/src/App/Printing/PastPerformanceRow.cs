@@ -754,20 +754,20 @@ namespace App.Printing
 		protected virtual void DrawRatingValues( PrintContext e )
 		{
 			HorseListView.PointOffsetTable data_points = HorseListView.BoldSymbolPoints;
-			string strCom = this.ppline.ForeignTrackLevel.ToString();
+			string levelText = this.ppline.ForeignTrackLevel.ToString();
 			// A zero level, grade or purse prints the placeholder string instead of 0.
 			if ( ppline.ForeignTrackLevel == 0 )
-				strCom = StringTable.GetString( 36009 );
-			string strCom1 = this.ppline.ForeignTrackGrade.ToString();
+				levelText = StringTable.GetString( 36009 );
+			string gradeText = this.ppline.ForeignTrackGrade.ToString();
 			if ( this.ppline.ForeignTrackGrade == 0 )
-				strCom1 = StringTable.GetString( 36009 );
-			string strCom2 = this.ppline.ForeignTrackPurse.ToString();
+				gradeText = StringTable.GetString( 36009 );
+			string purseText = this.ppline.ForeignTrackPurse.ToString();
 			if ( this.ppline.ForeignTrackPurse == 0 )
-				strCom2 = StringTable.GetString( 36009 );
-            e.DrawString( strCom, ReportFonts.MicroRegularFont, data_points[StringTable.GetString( 51425 )], PrintContext.TextAlignment.Right );
-            e.DrawString( strCom1, ReportFonts.MicroRegularFont, data_points[StringTable.GetString( 51468 )], PrintContext.TextAlignment.Right );
+				purseText = StringTable.GetString( 36009 );
+            e.DrawString( levelText, ReportFonts.MicroRegularFont, data_points[StringTable.GetString( 51425 )], PrintContext.TextAlignment.Right );
+            e.DrawString( gradeText, ReportFonts.MicroRegularFont, data_points[StringTable.GetString( 51468 )], PrintContext.TextAlignment.Right );
 			e.DrawString( StringTable.GetString( 36006 ), ReportFonts.MicroRegularFont, data_points[StringTable.GetString( 51509 )] );
-			e.DrawString( strCom2, ReportFonts.MicroRegularFont, data_points[StringTable.GetString( 51544 )] );
+			e.DrawString( purseText, ReportFonts.MicroRegularFont, data_points[StringTable.GetString( 51544 )] );
 		}
 
 		protected virtual void DrawCompanyLineEntries( PrintContext e )

@@ -32,10 +32,10 @@ namespace App.Printing {
 			float height = pageSettings.Landscape ? pageSettings.PrintableArea.Width : pageSettings.PrintableArea.Height;
 			// Calculate the page's usable area in milimeters
 			pageArea = new RectangleF(
-				left * 25.4f / 100f, 
-				top * 25.4f / 100f, 
-				width * 25.4f / 100f, 
-				height * 25.4f / 100f);
+				left * PrintJob.MillimetersPerInch / 100f, 
+				top * PrintJob.MillimetersPerInch / 100f, 
+				width * PrintJob.MillimetersPerInch / 100f, 
+				height * PrintJob.MillimetersPerInch / 100f);
 			// Available space starts as the whole printable area; Header and Footer setters then
 			// take their height out of it.
 			availableArea = pageArea;
